@@ -1,0 +1,19 @@
+using System;
+
+namespace Cat.Droid.Native
+{
+    internal class Log : Cat.Native.ILog
+    {
+        /// <summary>
+        /// Logs at Info level under the tag "Xamarin".
+        /// </summary>
+        void Cat.Native.ILog.Log(string msg)
+        {
+            Android.Util.Log.Info("Xamarin", msg);
+        }
+
+        void Cat.Native.ILog.Log(Exception e)
+        {
+        }
+    }
+}
