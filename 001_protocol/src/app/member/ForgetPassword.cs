@@ -1,7 +1,5 @@
 using System;
-using Assets.DorvaLia.interfaces;
 using Assets.DorvaLia.socket;
-using UnityWebSocket.onGameThread;
 using Assets.DorvaLia.json;
 using _protocol;
 

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Assets.DorvaLia.socket;
 using Assets.DorvaLia.json;
-using Assets.DorvaLia.util;
 
 namespace _protocol.app.member
 {
@@ -15,7 +14,7 @@ namespace _protocol.app.member
 		/// <summary>
 		/// 协议对象
 		/// </summary>
-		public  _protocol.app.member.LogInResultJsonProtocol logInResultJsonProtocol{ get;set;}
+		public  _protocol.app.LogInResultJsonProtocol logInResultJsonProtocol{ get;set;}
 
 		/// <summary>
 		/// 起始位置
@@ -70,7 +69,7 @@ namespace _protocol.app.member
 				}
 				if(jSONObject.isHasKey("X")){
 					DorvaLiaJObject datjSONObject = jSONObject.get("X").asDorvaLiaJObject();
-					_protocol.app.member.LogInResultJsonProtocol newdata = new _protocol.app.member.LogInResultJsonProtocol();
+					_protocol.app.LogInResultJsonProtocol newdata = new _protocol.app.LogInResultJsonProtocol();
 					if(newdata.load(datjSONObject)){
 						logInResultJsonProtocol = newdata;
 					}else{

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Assets.DorvaLia.socket;
 using Assets.DorvaLia.json;
-using Assets.DorvaLia.util;
 
 namespace _protocol.app.member
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Assets.DorvaLia.socket;
 using Assets.DorvaLia.json;
-using Assets.DorvaLia.util;
 
 namespace _protocol.app.member
 {
@@ -12,7 +11,7 @@ namespace _protocol.app.member
 	public class GetMyTeam : JsonProtocol {
 
 
-		public  _protocol.app.member.LogInResultJsonProtocol logInResultJsonProtocol{ get;set;}
+		public  _protocol.app.LogInResultJsonProtocol logInResultJsonProtocol{ get;set;}
 
 		/// <summary>
 		/// 起始位置 0
@@ -67,7 +66,7 @@ namespace _protocol.app.member
 				}
 				if(jSONObject.isHasKey("M")){
 					DorvaLiaJObject datjSONObject = jSONObject.get("M").asDorvaLiaJObject();
-					_protocol.app.member.LogInResultJsonProtocol newdata = new _protocol.app.member.LogInResultJsonProtocol();
+					_protocol.app.LogInResultJsonProtocol newdata = new _protocol.app.LogInResultJsonProtocol();
 					if(newdata.load(datjSONObject)){
 						logInResultJsonProtocol = newdata;
 					}else{

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Assets.DorvaLia.socket;
 using Assets.DorvaLia.json;
-using Assets.DorvaLia.util;
 
 namespace _protocol.app.member
 {
@@ -15,7 +14,7 @@ namespace _protocol.app.member
 		/// <summary>
 		/// Sent under "A" only when set.
 		/// </summary>
-		public  _protocol.app.member.LogInResultJsonProtocol logInResultJsonProtocol{ get;set;}
+		public  _protocol.app.LogInResultJsonProtocol logInResultJsonProtocol{ get;set;}
 
 		/// <summary>
 		/// 用于线程回调.客户端发送的请求Id原样返回
@@ -53,7 +52,7 @@ namespace _protocol.app.member
 				}
 				if(jSONObject.isHasKey("A")){
 					DorvaLiaJObject datjSONObject = jSONObject.get("A").asDorvaLiaJObject();
-					_protocol.app.member.LogInResultJsonProtocol newdata = new _protocol.app.member.LogInResultJsonProtocol();
+					_protocol.app.LogInResultJsonProtocol newdata = new _protocol.app.LogInResultJsonProtocol();
 					if(newdata.load(datjSONObject)){
 						logInResultJsonProtocol = newdata;
 					}else{

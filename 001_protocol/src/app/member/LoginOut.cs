@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Assets.DorvaLia.socket;
 using Assets.DorvaLia.json;
-using Assets.DorvaLia.util;
 using System.Reflection;
 
 namespace _protocol.app.member

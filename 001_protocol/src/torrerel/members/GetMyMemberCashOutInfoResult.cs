@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.DorvaLia.common;
 using Assets.DorvaLia.json;
 using Assets.DorvaLia.socket;
 using _protocol.pojo;

@@ -1,4 +1,3 @@
-using Assets.DorvaLia.common;
 using Assets.DorvaLia.json;
 using Assets.DorvaLia.socket;
 
