@@ -93,7 +93,7 @@ namespace Cat.Lib.socket
                     var havePickStep = 0;
                     if (_type == DataPackageType.UnKnow)
                     {
-                        _type = bs[havePickStep] == 1 ? DataPackageType.String : DataPackageType.Bytes;
+                        _type = bs[havePickStep] == 1 ? DataPackageType.String : DataPackageType.Binary;
                         havePickStep++;
                     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Net.Sockets;
-using Cat.Lib.log;
 using Cat.Native;
 
 namespace Cat.Lib.socket
@@ -69,7 +68,7 @@ namespace Cat.Lib.socket
 
                 switch( dataPackage.GetDataPackageType() )
                 {
-                    case DataPackageType.Bytes:
+                    case DataPackageType.Binary:
                         NoticeSendPacketBytesDone( dataPackage.GetDataByBytes() );
                         break;
 
@@ -107,7 +106,7 @@ namespace Cat.Lib.socket
 
                 switch( dataPackage.GetDataPackageType() )
                 {
-                    case DataPackageType.Bytes:
+                    case DataPackageType.Binary:
                         NoticeReceivePacketBytes( dataPackage.GetDataByBytes() );
                         break;
 

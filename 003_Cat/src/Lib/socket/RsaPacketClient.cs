@@ -1,7 +1,6 @@
 using Assets.DorvaLia;
 using Assets.DorvaLia.json;
 using Cat;
-using Cat.Lib.log;
 using Cat.Lib.rsa;
 using Cat.Native;
 using System;
