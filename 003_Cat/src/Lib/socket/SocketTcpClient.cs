@@ -90,20 +90,18 @@ namespace Cat.Lib.socket
             while( true )
             {
                 int len;
+                Exception error = null;
                 try
                 {
                     len = stream.Read( buffer, 0, buffer.Length );
                 }
                 catch( Exception e )
                 {
-                    if( !_closed )
-                    {
-                        NoticeReceiveBytesError( e );
-                    }
-
-                    return;
+                    len = -1;
+                    error = e;
                 }
 
+                // 本地关闭后读到的结束或异常不通知
                 if( _closed )
                 {
                     return;
@@ -111,7 +109,7 @@ namespace Cat.Lib.socket
 
                 if( len <= 0 )
                 {
-                    NoticeReceiveBytesError( new EndOfStreamException( "连接已被关闭" ) );
+                    NoticeReceiveBytesError( error ?? new EndOfStreamException( "连接已被关闭" ) );
                     return;
                 }
 
