@@ -5,7 +5,6 @@ using Cat.UI.Pages.login;
 using Cat.UI.Pages.main;
 using Cat.UI.models.manager;
 using Cat.UI.models;
-using Cat.Lib.protocol;
 
 namespace Cat
 {
@@ -162,10 +161,13 @@ namespace Cat
                 CatNet.Current.ServerInfoHandle = () =>
                 {
 
+                    // CAT_SERVER ("host" or "host:port") points the app at another server, such
+                    // as the local stand-in.
+                    string[] server = Environment.GetEnvironmentVariable("CAT_SERVER")?.Split(':');
                     return new ServerInfo
                     {
-                        Ip = "203.0.113.10",
-                        Port = 2000,
+                        Ip = server?[0] ?? "203.0.113.10",
+                        Port = server?.Length > 1 ? int.Parse(server[1]) : 2000,
                     };
                 };
             });

@@ -1,19 +1,12 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Assets.Scripts;
-using _protocol.app.dapp;
 using _protocol.app.order;
-using Assets.Scripts.ghost;
-using _protocol.app.exchange;
 using Cat.Lib;
 using Cat.Lib.task;
-using _protocol.app.asset;
-using _protocol.app.product;
 using _protocol.app.member;
 using Cat.UI.models;
 using Cat.UI.models.manager;
-using Cat.UI.models.bo;
 
 namespace Cat.UI.Pages
 {

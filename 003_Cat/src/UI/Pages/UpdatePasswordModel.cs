@@ -17,7 +17,7 @@ namespace Cat.UI.Pages
                 // notification. Null and empty differ, so setting null over "" still notifies.
                 if (string.Equals(this.title, value, StringComparison.Ordinal)) return;
                 this.title = value;
-                this.RaisePropertyChanged(PropertyNames.Title);
+                this.OnPropertyChanged(nameof(Title));
             }
             get
             {
@@ -35,7 +35,7 @@ namespace Cat.UI.Pages
             {
                 if (string.Equals(this.oldPassword, value, StringComparison.Ordinal)) return;
                 this.oldPassword = value;
-                this.RaisePropertyChanged(PropertyNames.OldPassword);
+                this.OnPropertyChanged(nameof(OldPassword));
             }
             get
             {
@@ -50,7 +50,7 @@ namespace Cat.UI.Pages
             {
                 if (string.Equals(this.newPassword, value, StringComparison.Ordinal)) return;
                 this.newPassword = value;
-                this.RaisePropertyChanged(PropertyNames.NewPassword);
+                this.OnPropertyChanged(nameof(NewPassword));
             }
             get
             {
@@ -65,7 +65,7 @@ namespace Cat.UI.Pages
             {
                 if (string.Equals(this.confirmPassword, value, StringComparison.Ordinal)) return;
                 this.confirmPassword = value;
-                this.RaisePropertyChanged(PropertyNames.ConfirmPassword);
+                this.OnPropertyChanged(nameof(ConfirmPassword));
             }
             get
             {

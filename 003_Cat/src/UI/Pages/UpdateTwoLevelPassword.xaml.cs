@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using _protocol.app.verify;
 using _protocol.app.member;
-using Cat.UI.models.group;
 
 namespace Cat.UI.Pages
 {

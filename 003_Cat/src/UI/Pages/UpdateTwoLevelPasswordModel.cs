@@ -23,7 +23,7 @@ namespace Cat.UI.Pages
                 }
 
                 _title = value;
-                OnChanged(nameof(Title));
+                OnPropertyChanged(nameof(Title));
             }
         }
 
@@ -39,7 +39,7 @@ namespace Cat.UI.Pages
                 }
 
                 _verificationCodeContent = value;
-                OnChanged(nameof(VerificationCodeContent));
+                OnPropertyChanged(nameof(VerificationCodeContent));
             }
         }
         
@@ -58,7 +58,7 @@ namespace Cat.UI.Pages
                 }
 
                 _verificationIsEnabled = value;
-                OnChanged(nameof(VerificationIsEnabled));
+                OnPropertyChanged(nameof(VerificationIsEnabled));
             }
         }
 
@@ -74,7 +74,7 @@ namespace Cat.UI.Pages
                 }
 
                 _verificationCode = value;
-                OnChanged(nameof(VerificationCode));
+                OnPropertyChanged(nameof(VerificationCode));
             }
         }
 
@@ -94,7 +94,7 @@ namespace Cat.UI.Pages
                 }
 
                 _newTwoLevelPaaaword = value;
-                OnChanged(nameof(NewTwoLevelPaaaword));
+                OnPropertyChanged(nameof(NewTwoLevelPaaaword));
             }
         }
 
@@ -110,7 +110,7 @@ namespace Cat.UI.Pages
                 }
 
                 _confirmNewTwoLevelPaaaword = value;
-                OnChanged(nameof(ConfirmNewTwoLevelPaaaword));
+                OnPropertyChanged(nameof(ConfirmNewTwoLevelPaaaword));
             }
         }
     }

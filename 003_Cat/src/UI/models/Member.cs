@@ -37,7 +37,7 @@ namespace Cat.UI.models
                 }
 
                 _id = value;
-                ChangeNotify(mf.Id);
+                OnPropertyChanged(nameof(Id));
             }
         }
 
@@ -53,7 +53,7 @@ namespace Cat.UI.models
                 }
 
                 _phoneNum = value;
-                ChangeNotify(mf.PhoneNum);
+                OnPropertyChanged(nameof(PhoneNum));
             }
         }
 
@@ -69,7 +69,7 @@ namespace Cat.UI.models
                 }
 
                 _nickName = value;
-                ChangeNotify(mf.NickName);
+                OnPropertyChanged(nameof(NickName));
             }
         }
 
@@ -85,7 +85,7 @@ namespace Cat.UI.models
                 }
 
                 _headIco = value;
-                ChangeNotify(mf.HeadIco);
+                OnPropertyChanged(nameof(HeadIco));
             }
         }
 
@@ -101,7 +101,7 @@ namespace Cat.UI.models
                 }
 
                 _smallMoney = value;
-                ChangeNotify(mf.SmallMoney);
+                OnPropertyChanged(nameof(SmallMoney));
             }
         }
 
@@ -120,7 +120,7 @@ namespace Cat.UI.models
                 }
 
                 _realnameStatus = value;
-                ChangeNotify(mf.RealnameStatus);
+                OnPropertyChanged(nameof(RealnameStatus));
             }
         }
 
@@ -139,7 +139,7 @@ namespace Cat.UI.models
                 }
 
                 _shareCode = value;
-                ChangeNotify(mf.ShareCode);
+                OnPropertyChanged(nameof(ShareCode));
             }
         }
 
@@ -158,7 +158,7 @@ namespace Cat.UI.models
                 }
 
                 _shareUrl = value;
-                ChangeNotify(mf.ShareUrl);
+                OnPropertyChanged(nameof(ShareUrl));
             }
         }
 
@@ -177,7 +177,7 @@ namespace Cat.UI.models
                 }
 
                 _markeSetting = value;
-                ChangeNotify(mf.MarkeSetting);
+                OnPropertyChanged(nameof(MarkeSetting));
             }
         }
 
@@ -193,7 +193,7 @@ namespace Cat.UI.models
                 }
 
                 _version = value;
-                ChangeNotify(mf.Version);
+                OnPropertyChanged(nameof(Version));
             }
         }
 
@@ -243,7 +243,7 @@ namespace Cat.UI.models
                     File.WriteAllBytes(absolutePath, bytes);
                 }
                 // Also raised when the value is cleared to null.
-                ChangeNotify(mf.AutoPhoneNum);
+                OnPropertyChanged(nameof(AutoPhoneNum));
             }
         }
 
@@ -287,7 +287,7 @@ namespace Cat.UI.models
                     Debug.Log("写入密码：" + bytes.Length);
                     File.WriteAllBytes(absolutePath, bytes);
                 }
-                ChangeNotify(mf.AutoPassword);
+                OnPropertyChanged(nameof(AutoPassword));
             }
         }
 
@@ -321,7 +321,7 @@ namespace Cat.UI.models
                     ShareUrl = value.shareUrl;
                 }
                 _autoMemberInfo = value;
-                ChangeNotify(mf.AutoMemberInfo);
+                OnPropertyChanged(nameof(AutoMemberInfo));
             }
         }      
 
@@ -345,7 +345,7 @@ namespace Cat.UI.models
                 }
 
                 _isAutoLogin = value;
-                ChangeNotify(mf.IsAutoLogin);
+                OnPropertyChanged(nameof(IsAutoLogin));
             }
         }
         #endregion

@@ -5,15 +5,20 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using System.Data;
 using System.Text.RegularExpressions;
+#if PIECE_KEPT_OUT
 using Cat.Utils;
 using Cat.Events;
+#endif
 using Cat.Native;
 #pragma warning disable
 namespace Cat.UI.Pages.login
 {
+#if PIECE_KEPT_OUT
     [XamlCompilation(XamlCompilationOptions.Compile)]
+#endif
     public partial class Login : ContentPage
     {
+#if PIECE_KEPT_OUT
         /// <summary>
         /// Passed unchanged to both LoginTask and SendCodeTask.
         /// </summary>
@@ -30,6 +35,11 @@ namespace Cat.UI.Pages.login
                 Style = (Style)Resources[UIConfigUtils.DefaultStyle];
             }
         }
+#endif
+
+        private Label BtnLogin, BtnRegister, txt_user_protocol;
+        private Span ForgetPasswordBtn, RegisterBtn;
+        private StackLayout LoginPage, RegisterPage;
 
         private void InitializeComponent()
         {
@@ -384,6 +394,7 @@ namespace Cat.UI.Pages.login
             };
         }
 
+#if PIECE_KEPT_OUT
         private async void OnClickBtnLogin(object sender, EventArgs e)
         {
             LoginModel model = this.BindingContext as LoginModel;
@@ -449,5 +460,6 @@ namespace Cat.UI.Pages.login
             RegisterModel model = this.BindingContext as RegisterModel;
             await model.RegisterTask();
         }
+#endif
     }
 }

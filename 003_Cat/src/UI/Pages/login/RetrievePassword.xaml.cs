@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using _protocol.app.verify;
 using Cat.UI.models.manager;
-using _protocol.core.login;
 using _protocol.app.member;
 
 namespace Cat.UI.Pages.login

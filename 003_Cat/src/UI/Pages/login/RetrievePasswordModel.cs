@@ -24,7 +24,7 @@ namespace Cat.UI.Pages.login
 
                 // The field is set before notifying, so handlers reading Title see the new value.
                 _Title = value;
-                RaisePropertyChanged(nameof(Title));
+                OnPropertyChanged(nameof(Title));
             }
             get => _Title;
         }
@@ -41,7 +41,7 @@ namespace Cat.UI.Pages.login
                 }
 
                 _VerificationCodeContent = value;
-                RaisePropertyChanged(nameof(VerificationCodeContent));
+                OnPropertyChanged(nameof(VerificationCodeContent));
             }
             get => _VerificationCodeContent;
         }
@@ -62,7 +62,7 @@ namespace Cat.UI.Pages.login
                 }
 
                 _VerificationIsEnabled = value;
-                RaisePropertyChanged(nameof(VerificationIsEnabled));
+                OnPropertyChanged(nameof(VerificationIsEnabled));
             }
             get => _VerificationIsEnabled;
         }
@@ -79,7 +79,7 @@ namespace Cat.UI.Pages.login
                 }
 
                 _PhoneNum = value;
-                RaisePropertyChanged(nameof(PhoneNum));
+                OnPropertyChanged(nameof(PhoneNum));
             }
             get => _PhoneNum;
         }
@@ -96,7 +96,7 @@ namespace Cat.UI.Pages.login
                 }
 
                 _VerificationCode = value;
-                RaisePropertyChanged(nameof(VerificationCode));
+                OnPropertyChanged(nameof(VerificationCode));
             }
             get => _VerificationCode;
         }
@@ -113,7 +113,7 @@ namespace Cat.UI.Pages.login
                 }
 
                 _NewPassword = value;
-                RaisePropertyChanged(nameof(NewPassword));
+                OnPropertyChanged(nameof(NewPassword));
             }
             get => _NewPassword;
         }
@@ -130,7 +130,7 @@ namespace Cat.UI.Pages.login
                 }
 
                 _ConfirmNewPassword = value;
-                RaisePropertyChanged(nameof(ConfirmNewPassword));
+                OnPropertyChanged(nameof(ConfirmNewPassword));
             }
             get => _ConfirmNewPassword;
         }

@@ -1,6 +1,5 @@
 using System;
 using Cat.Lib;
-using Cat.Lib.component;
 using Cat.UI.models.manager;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,5 @@
 using System;
 using Cat.UI.models.manager;
-using Cat.UI.Pages.webView;
 using Cat.Lib;
 using Cat.UI.models;
 using Xamarin.Forms;

@@ -28,7 +28,7 @@ namespace Cat.UI.Pages.main
                 }
 
                 this.title = value;
-                this.PropertyGettingValues(mf.Title);
+                this.OnPropertyChanged(nameof(Title));
             }
         }
 
@@ -45,7 +45,7 @@ namespace Cat.UI.Pages.main
                 }
 
                 this.version = value;
-                this.PropertyGettingValues(mf.Version);
+                this.OnPropertyChanged(nameof(Version));
             }
         }
 
@@ -62,7 +62,7 @@ namespace Cat.UI.Pages.main
                 }
 
                 this.content = value;
-                this.PropertyGettingValues(mf.Content);
+                this.OnPropertyChanged(nameof(Content));
             }
         }
 
@@ -79,7 +79,7 @@ namespace Cat.UI.Pages.main
                 }
 
                 this.downloadUrl = value;
-                this.PropertyGettingValues(mf.DownloadUrl);
+                this.OnPropertyChanged(nameof(DownloadUrl));
             }
         }
     }

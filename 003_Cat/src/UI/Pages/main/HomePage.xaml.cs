@@ -1,6 +1,5 @@
 using Cat.Lib;
 using Cat.Native;
-using Cat.UI.Items;
 using Cat.UI.Pages.login;
 using Cat.UI.Pages.market;
 using Cat.UI.Pages.me;

@@ -17,7 +17,7 @@ namespace Cat.UI.Pages.main
                 if (string.Equals(_showContent, value, StringComparison.Ordinal)) 
                     return;
                 _showContent = value;
-                OnPropertyChanged(mf.ShowContent);
+                OnPropertyChanged(nameof(ShowContent));
             }
         }
         /// <summary>
@@ -31,7 +31,7 @@ namespace Cat.UI.Pages.main
                 if (_time == value)
                     return;
                 _time = value;
-                OnPropertyChanged(mf.RemainingTime);
+                OnPropertyChanged(nameof(RemainingTime));
             }
         }
         /// <summary>
@@ -45,7 +45,7 @@ namespace Cat.UI.Pages.main
                 if (_isChange == value)
                     return;
                 _isChange = value;
-                OnPropertyChanged(mf.IsChange);
+                OnPropertyChanged(nameof(IsChange));
             }
         }
         /// <summary>
@@ -59,7 +59,7 @@ namespace Cat.UI.Pages.main
                 if (_successful == value)
                     return;
                 _successful = value;
-                OnPropertyChanged(mf.Successful);
+                OnPropertyChanged(nameof(Successful));
             }
         }
         /// <summary>

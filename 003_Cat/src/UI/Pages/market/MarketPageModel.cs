@@ -34,7 +34,7 @@ namespace Cat.UI.Pages.market
                     }
 
                     this.title = value;
-                    this.PropertyGettingValues(mf.Title);
+                    this.OnPropertyChanged(nameof(Title));
                 }
             }
 
@@ -53,7 +53,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.dataRecordList = value;
-                this.PropertyGettingValues(mf.DataRecordList);
+                this.OnPropertyChanged(nameof(DataRecordList));
             }
         }
 
@@ -69,7 +69,7 @@ namespace Cat.UI.Pages.market
                     }
 
                     this.notOpenedIsVisible = value;
-                    this.PropertyGettingValues(mf.NotOpenedIsVisible);
+                    this.OnPropertyChanged(nameof(NotOpenedIsVisible));
                 }
             }
 
@@ -85,7 +85,7 @@ namespace Cat.UI.Pages.market
                     }
 
                     this.marketIsVisible = value;
-                    this.PropertyGettingValues(mf.MarketIsVisible);
+                    this.OnPropertyChanged(nameof(MarketIsVisible));
                 }
             }
 
@@ -101,7 +101,7 @@ namespace Cat.UI.Pages.market
                     }
 
                     this.notOpenedDayNum = value;
-                    this.PropertyGettingValues(mf.NotOpenedDayNum);
+                    this.OnPropertyChanged(nameof(NotOpenedDayNum));
                 }
             }
     }

@@ -65,7 +65,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this._status = value;
-                this.PropertyGettingValues(mf.Status);
+                this.OnPropertyChanged(nameof(Status));
             }
         }
 
@@ -81,7 +81,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.id = value;
-                this.PropertyGettingValues(mf.Id);
+                this.OnPropertyChanged(nameof(Id));
             }
         }
 
@@ -97,7 +97,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.rank = value;
-                this.PropertyGettingValues(mf.Rank);
+                this.OnPropertyChanged(nameof(Rank));
             }
         }
 
@@ -114,7 +114,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.sortName = value;
-                this.PropertyGettingValues(mf.SortName);
+                this.OnPropertyChanged(nameof(SortName));
             }
         }
 
@@ -131,7 +131,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.gradeName = value;
-                this.PropertyGettingValues(mf.GradeName);
+                this.OnPropertyChanged(nameof(GradeName));
             }
         }
 
@@ -147,7 +147,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.priceLow = value;
-                this.PropertyGettingValues(mf.PriceLow);
+                this.OnPropertyChanged(nameof(PriceLow));
             }
         }
 
@@ -163,7 +163,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.priceHigh = value;
-                this.PropertyGettingValues(mf.PriceHigh);
+                this.OnPropertyChanged(nameof(PriceHigh));
             }
         }
 
@@ -206,7 +206,7 @@ namespace Cat.UI.Pages.market
                 // default and returns early, so it leaves CatImage null.
                 this.CatImage = "cats_" + value.ToString() + ".png";
                 this._catGrade = value;
-                this.PropertyGettingValues(mf.CatGrade);
+                this.OnPropertyChanged(nameof(CatGrade));
             }
         }
 
@@ -224,7 +224,7 @@ namespace Cat.UI.Pages.market
                 // The value is stored divided by 100 with integer truncation, so 1250 becomes 12
                 // and 99 becomes 0. The getter returns the divided value.
                 this._wiaCoin = value /100;
-                this.PropertyGettingValues(mf.WiaCoin);
+                this.OnPropertyChanged(nameof(WiaCoin));
             }
         }
 
@@ -240,7 +240,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.yieldDay = value;
-                this.PropertyGettingValues(mf.YieldDay);
+                this.OnPropertyChanged(nameof(YieldDay));
             }
         }
 
@@ -256,7 +256,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.yieldRate = value;
-                this.PropertyGettingValues(mf.YieldRate);
+                this.OnPropertyChanged(nameof(YieldRate));
             }
         }
 
@@ -273,7 +273,7 @@ namespace Cat.UI.Pages.market
 
                 // Same scaling as WiaCoin, so 199 is kept as 1.
                 this._subscribeSmallMoney = value / 100;
-                this.PropertyGettingValues(mf.SubscribeSmallMoney);
+                this.OnPropertyChanged(nameof(SubscribeSmallMoney));
             }
         }
 
@@ -289,7 +289,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.addTime = value;
-                this.PropertyGettingValues(mf.AddTime);
+                this.OnPropertyChanged(nameof(AddTime));
             }
         }
 
@@ -305,7 +305,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.adoptionTimeStart = value;
-                this.PropertyGettingValues(mf.AdoptionTimeStart);
+                this.OnPropertyChanged(nameof(AdoptionTimeStart));
             }
         }
 
@@ -321,7 +321,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.adoptionTimeEnd = value;
-                this.PropertyGettingValues(mf.AdoptionTimeEnd);
+                this.OnPropertyChanged(nameof(AdoptionTimeEnd));
             }
         }
 
@@ -337,7 +337,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.catImage = value;
-                this.PropertyGettingValues(mf.CatImage);
+                this.OnPropertyChanged(nameof(CatImage));
             }
         }
 
@@ -353,7 +353,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.buttonImage = value;
-                this.PropertyGettingValues(mf.ButtonImage);
+                this.OnPropertyChanged(nameof(ButtonImage));
             }
         }
 
@@ -389,7 +389,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.isEnabled = value;
-                this.PropertyGettingValues(mf.IsEnabled);
+                this.OnPropertyChanged(nameof(IsEnabled));
             }
         }
 
@@ -409,7 +409,7 @@ namespace Cat.UI.Pages.market
                 }
 
                 this.butIsEnabled = value;
-                this.PropertyGettingValues(mf.ButIsEnabled);
+                this.OnPropertyChanged(nameof(ButIsEnabled));
             }
         }
     }

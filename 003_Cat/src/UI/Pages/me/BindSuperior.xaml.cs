@@ -3,7 +3,6 @@ using System;
 using Cat.Lib;
 using Cat.UI.models.manager;
 
-using _protocol.kernel;
 using _protocol.app.member;
 
 using Xamarin.Forms;

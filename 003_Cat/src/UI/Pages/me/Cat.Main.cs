@@ -42,7 +42,7 @@ namespace Cat.UI.Pages.me
                 title = value;
                 // The field is assigned before the event is raised so that bound views reading
                 // Title in their handler see the new value; the other setters keep the same order.
-                OnPropertyChanged(PropertyChangedArgs.Title);
+                OnPropertyChanged(nameof(Title));
             }
         }
         public string ButtomText
@@ -55,7 +55,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 buttomText = value;
-                OnPropertyChanged(PropertyChangedArgs.ButtomText);
+                OnPropertyChanged(nameof(ButtomText));
             }
         }
 
@@ -69,7 +69,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 buttomIsVisible = value;
-                OnPropertyChanged(PropertyChangedArgs.ButtomIsVisible);
+                OnPropertyChanged(nameof(ButtomIsVisible));
             }
         }
 
@@ -83,7 +83,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 lableIsVisible = value;
-                OnPropertyChanged(PropertyChangedArgs.LableIsVisible);
+                OnPropertyChanged(nameof(LableIsVisible));
             }
         }
 
@@ -97,7 +97,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 noBorderEntryIsVisible = value;
-                OnPropertyChanged(PropertyChangedArgs.NoBorderEntryIsVisible);
+                OnPropertyChanged(nameof(NoBorderEntryIsVisible));
             }
         }
         public string ErrorText
@@ -110,7 +110,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 errorText = value;
-                OnPropertyChanged(PropertyChangedArgs.ErrorText);
+                OnPropertyChanged(nameof(ErrorText));
             }
         }
         public string NickName
@@ -123,7 +123,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 nickName = value;
-                OnPropertyChanged(PropertyChangedArgs.NickName);
+                OnPropertyChanged(nameof(NickName));
             }
         }
         public string PhoneNumber
@@ -136,7 +136,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 phoneNumber = value;
-                OnPropertyChanged(PropertyChangedArgs.PhoneNumber);
+                OnPropertyChanged(nameof(PhoneNumber));
             }
         }
         public bool ButtomIsEnabled
@@ -149,7 +149,7 @@ namespace Cat.UI.Pages.me
                     return;
                 }
                 buttomIsEnabled = value;
-                OnPropertyChanged(PropertyChangedArgs.ButtomIsEnabled);
+                OnPropertyChanged(nameof(ButtomIsEnabled));
             }
         }
     }

@@ -21,7 +21,7 @@ namespace Cat.UI.Pages.me
                 // views don't redraw. Null to null also counts as unchanged.
                 if (String.Equals(this.title, value, StringComparison.Ordinal)) return;
                 this.title = value;
-                this.NotifyPropertyChanged(nameof(Title));
+                this.OnPropertyChanged(nameof(Title));
             }
         }
 
@@ -32,7 +32,7 @@ namespace Cat.UI.Pages.me
             {
                 if (String.Equals(this.loadMoreText, value, StringComparison.Ordinal)) return;
                 this.loadMoreText = value;
-                this.NotifyPropertyChanged(nameof(LoadMoreText));
+                this.OnPropertyChanged(nameof(LoadMoreText));
             }
         }
 
@@ -58,7 +58,7 @@ namespace Cat.UI.Pages.me
             {
                 if (String.Equals(this.totalAmount, value, StringComparison.Ordinal)) return;
                 this.totalAmount = value;
-                this.NotifyPropertyChanged(nameof(TotalAmount));
+                this.OnPropertyChanged(nameof(TotalAmount));
             }
         }
         /// <summary>
@@ -71,7 +71,7 @@ namespace Cat.UI.Pages.me
             {
                 if (String.Equals(this.hadTixian, value, StringComparison.Ordinal)) return;
                 this.hadTixian = value;
-                this.NotifyPropertyChanged(nameof(HadTixian));
+                this.OnPropertyChanged(nameof(HadTixian));
             }
         }
 
@@ -85,7 +85,7 @@ namespace Cat.UI.Pages.me
             {
                 if (String.Equals(this.canTixian, value, StringComparison.Ordinal)) return;
                 this.canTixian = value;
-                this.NotifyPropertyChanged(nameof(CanTixian));
+                this.OnPropertyChanged(nameof(CanTixian));
             }
         }
 
@@ -105,7 +105,7 @@ namespace Cat.UI.Pages.me
                 // or removing rows is signalled by the collection itself, not by this property.
                 if (Object.Equals(this.tixianHistoryPageItems, value)) return;
                 this.tixianHistoryPageItems = value;
-                this.NotifyPropertyChanged(nameof(TixianHistoryPageItems));
+                this.OnPropertyChanged(nameof(TixianHistoryPageItems));
             }
         }
 
@@ -129,7 +129,7 @@ namespace Cat.UI.Pages.me
                 // validates before submitting.
                 if (this.money == value) return;
                 this.money = value;
-                this.NotifyPropertyChanged(nameof(Money));
+                this.OnPropertyChanged(nameof(Money));
             }
         }
 
@@ -144,7 +144,7 @@ namespace Cat.UI.Pages.me
                 // Set by the caller; it isn't derived from Money here.
                 if (this.buttomIsEnabled == value) return;
                 this.buttomIsEnabled = value;
-                this.NotifyPropertyChanged(nameof(ButtomIsEnabled));
+                this.OnPropertyChanged(nameof(ButtomIsEnabled));
             }
         }
 

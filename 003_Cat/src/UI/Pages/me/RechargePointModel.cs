@@ -53,7 +53,7 @@ namespace Cat.UI.Pages.me
             set {
                 // Goes through Set rather than writing the field, so the screen hears of the
                 // change.
-                Set(ref title, value);
+                SetProperty(ref title, value);
             }
         }
         /// <summary>
@@ -68,7 +68,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref rechargeAmount, value);
+                SetProperty(ref rechargeAmount, value);
             }
         }
         /// <summary>
@@ -82,7 +82,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref rechargeTest, value);
+                SetProperty(ref rechargeTest, value);
             }
         }
         /// <summary>
@@ -97,7 +97,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref button_Clicked_Money_1, value);
+                SetProperty(ref button_Clicked_Money_1, value);
             }
         }
         public long Button_Clicked_Money_2
@@ -108,7 +108,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref button_Clicked_Money_2, value);
+                SetProperty(ref button_Clicked_Money_2, value);
             }
         }
         public long Button_Clicked_Money_3
@@ -119,7 +119,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref button_Clicked_Money_3, value);
+                SetProperty(ref button_Clicked_Money_3, value);
             }
         }
         public long Button_Clicked_Money_4
@@ -130,7 +130,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref button_Clicked_Money_4, value);
+                SetProperty(ref button_Clicked_Money_4, value);
             }
         }
         public long Button_Clicked_Money_5
@@ -141,7 +141,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref button_Clicked_Money_5, value);
+                SetProperty(ref button_Clicked_Money_5, value);
             }
         }
         public long Button_Clicked_Money_6
@@ -152,7 +152,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref button_Clicked_Money_6, value);
+                SetProperty(ref button_Clicked_Money_6, value);
             }
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace Cat.UI.Pages.me
             }
             set
             {
-                Set(ref buttomIsEnabled, value);
+                SetProperty(ref buttomIsEnabled, value);
             }
         }
     }

@@ -6,7 +6,6 @@ using Cat.Lib;
 using Cat.Lib.http;
 using Cat.UI.models.manager;
 using Cat.UI.Pages.image;
-using Cat.UI.Pages.myCat;
 using _protocol.app.order.adopOrder;
 using Xamarin.Essentials;
 

@@ -26,7 +26,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _title = value;
-                OnPropertyChanged(mf.Title);
+                OnPropertyChanged(nameof(Title));
             }
         }
 
@@ -45,7 +45,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _adoptId = value;
-                OnPropertyChanged(mf.AdoptId);
+                OnPropertyChanged(nameof(AdoptId));
             }
         }
         private string _orderCode;
@@ -61,7 +61,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _orderCode = value;
-                OnPropertyChanged(mf.OrderCode);
+                OnPropertyChanged(nameof(OrderCode));
             }
         }
         private string _catName;
@@ -77,7 +77,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _catName = value;
-                OnPropertyChanged(mf.CatName);
+                OnPropertyChanged(nameof(CatName));
             }
         }
 
@@ -98,7 +98,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _price = value;
-                OnPropertyChanged(mf.Price);
+                OnPropertyChanged(nameof(Price));
             }
         }
         private string _prospectiveRate;
@@ -114,7 +114,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _prospectiveRate = value;
-                OnPropertyChanged(mf.ProspectiveRate);
+                OnPropertyChanged(nameof(ProspectiveRate));
             }
         }
         private string _wiaNums;
@@ -130,7 +130,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _wiaNums = value;
-                OnPropertyChanged(mf.WiaNums);
+                OnPropertyChanged(nameof(WiaNums));
             }
         }
         private string _addTime;
@@ -145,7 +145,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _addTime = value;
-                OnPropertyChanged(mf.AddTime);
+                OnPropertyChanged(nameof(AddTime));
             }
         }
         private string _payImg;
@@ -161,7 +161,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _payImg = value;
-                OnPropertyChanged(mf.PayImg);
+                OnPropertyChanged(nameof(PayImg));
             }
         }
 
@@ -178,7 +178,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _userName = value;
-                OnPropertyChanged(mf.UserName);
+                OnPropertyChanged(nameof(UserName));
             }
         }
 
@@ -196,7 +196,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _buttomIsVisible = value;
-                OnPropertyChanged(mf.ButtomIsVisible);
+                OnPropertyChanged(nameof(ButtomIsVisible));
             }
         }
         /// <summary>
@@ -213,7 +213,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _status = value;
-                OnPropertyChanged(mf.Status);
+                OnPropertyChanged(nameof(Status));
             }
         }
         private string _remark;
@@ -226,7 +226,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _remark = value;
-                OnPropertyChanged(mf.Remark);
+                OnPropertyChanged(nameof(Remark));
             }
         }
 
@@ -240,7 +240,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _lableIsVisible = value;
-                OnPropertyChanged(mf.LableIsVisible);
+                OnPropertyChanged(nameof(LableIsVisible));
             }
         }
         private bool _imgIsVisible;
@@ -253,7 +253,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _imgIsVisible = value;
-                OnPropertyChanged(mf.ImgIsVisible);
+                OnPropertyChanged(nameof(ImgIsVisible));
             }
         }
 
@@ -267,7 +267,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _toBeFreezeIsVisible = value;
-                OnPropertyChanged(mf.ToBeFreezeIsVisible);
+                OnPropertyChanged(nameof(ToBeFreezeIsVisible));
             }
         }
 
@@ -281,7 +281,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 _buttomIsEnabled = value;
-                OnPropertyChanged(mf.ButtomIsEnabled);
+                OnPropertyChanged(nameof(ButtomIsEnabled));
             }
         }
     }

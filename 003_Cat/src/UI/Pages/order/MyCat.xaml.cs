@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using Cat.Lib;
 using Cat.UI.models.manager;
-using Cat.UI.Pages.shop;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DateTime = System.DateTime;

@@ -1,16 +1,22 @@
 using System;
+#if PIECE_KEPT_OUT
 using Cat.Model;
 using Cat.UI.Components;
 using Cat.UI.Pages.MyCenter;
+#endif
 
+#if PIECE_KEPT_OUT
 using Protocol;
+#endif
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Cat.UI.Pages.order
 {
+#if PIECE_KEPT_OUT
     [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     [XamlFilePathAttribute("UI\\Pages\\order\\OrderCenterManager.xaml")]
+#endif
 
 
     public partial class OrderCenterManager : ContentPage

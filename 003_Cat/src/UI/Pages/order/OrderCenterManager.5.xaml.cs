@@ -7,7 +7,9 @@ using Cat.Native;
 
 namespace Cat.UI.Pages.order
 {
+#if PIECE_KEPT_OUT
     [XamlCompilation(XamlCompilationOptions.Compile)]
+#endif
     public partial class OrderCenterManager : ContentPage
     {
     }
@@ -32,7 +34,7 @@ namespace Cat.UI.Pages.order
                 if (string.Equals(title, value, StringComparison.Ordinal))
                     return;
                 title = value;
-                OnPropertyChanged(PropertyKey.Title);
+                OnPropertyChanged(nameof(Title));
             }
         }
         /// <summary>
@@ -49,7 +51,7 @@ namespace Cat.UI.Pages.order
                 if (txtIncomeTotalValue == value)
                     return;
                 txtIncomeTotalValue = value;
-                OnPropertyChanged(PropertyKey.TxtIncomeTotalValue);
+                OnPropertyChanged(nameof(TxtIncomeTotalValue));
             }
         }
         /// <summary>
@@ -64,7 +66,7 @@ namespace Cat.UI.Pages.order
                 if (txtIncomeWillGetValue == value)
                     return;
                 txtIncomeWillGetValue = value;
-                OnPropertyChanged(PropertyKey.TxtIncomeWillGetValue);
+                OnPropertyChanged(nameof(TxtIncomeWillGetValue));
             }
         }
 
@@ -80,7 +82,7 @@ namespace Cat.UI.Pages.order
                 if (txtIncomeHaveCatAmount == value)
                     return;
                 txtIncomeHaveCatAmount = value;
-                OnPropertyChanged(PropertyKey.TxtIncomeHaveCatAmount);
+                OnPropertyChanged(nameof(TxtIncomeHaveCatAmount));
             }
         }
 
@@ -96,7 +98,7 @@ namespace Cat.UI.Pages.order
                 if (txtAppointTotalValue == value)
                     return;
                 txtAppointTotalValue = value;
-                OnPropertyChanged(PropertyKey.TxtAppointTotalValue);
+                OnPropertyChanged(nameof(TxtAppointTotalValue));
             }
         }
         /// <summary>
@@ -111,7 +113,7 @@ namespace Cat.UI.Pages.order
                 if (txtAppointWillGetValue == value)
                     return;
                 txtAppointWillGetValue = value;
-                OnPropertyChanged(PropertyKey.TxtAppointWillGetValue);
+                OnPropertyChanged(nameof(TxtAppointWillGetValue));
             }
         }
 
@@ -127,7 +129,7 @@ namespace Cat.UI.Pages.order
                 if (txtAppointHaveCatAmount == value)
                     return;
                 txtAppointHaveCatAmount = value;
-                OnPropertyChanged(PropertyKey.TxtAppointHaveCatAmount);
+                OnPropertyChanged(nameof(TxtAppointHaveCatAmount));
             }
         }
 
@@ -145,7 +147,7 @@ namespace Cat.UI.Pages.order
                 if (txtInTransactionTotalValue == value)
                     return;
                 txtInTransactionTotalValue = value;
-                OnPropertyChanged(PropertyKey.TxtInTransactionTotalValue);
+                OnPropertyChanged(nameof(TxtInTransactionTotalValue));
             }
         }
         /// <summary>
@@ -160,7 +162,7 @@ namespace Cat.UI.Pages.order
                 if (txtInTransactionWillGetValue == value)
                     return;
                 txtInTransactionWillGetValue = value;
-                OnPropertyChanged(PropertyKey.TxtInTransactionWillGetValue);
+                OnPropertyChanged(nameof(TxtInTransactionWillGetValue));
             }
         }
 
@@ -176,7 +178,7 @@ namespace Cat.UI.Pages.order
                 if (txtInTransactionHaveCatAmount == value)
                     return;
                 txtInTransactionHaveCatAmount = value;
-                OnPropertyChanged(PropertyKey.TxtInTransactionHaveCatAmount);
+                OnPropertyChanged(nameof(TxtInTransactionHaveCatAmount));
             }
         }
         /// <summary>
@@ -191,7 +193,7 @@ namespace Cat.UI.Pages.order
                 if (txtNeedToPayTotalValue == value)
                     return;
                 txtNeedToPayTotalValue = value;
-                OnPropertyChanged(PropertyKey.TxtNeedToPayTotalValue);
+                OnPropertyChanged(nameof(TxtNeedToPayTotalValue));
             }
         }
         /// <summary>
@@ -206,7 +208,7 @@ namespace Cat.UI.Pages.order
                 if (txtNeedToPayWillGetValue == value)
                     return;
                 txtNeedToPayWillGetValue = value;
-                OnPropertyChanged(PropertyKey.TxtNeedToPayWillGetValue);
+                OnPropertyChanged(nameof(TxtNeedToPayWillGetValue));
             }
         }
 
@@ -222,7 +224,7 @@ namespace Cat.UI.Pages.order
                 if (txtNeedToPayHaveCatAmount == value)
                     return;
                 txtNeedToPayHaveCatAmount = value;
-                OnPropertyChanged(PropertyKey.TxtNeedToPayHaveCatAmount);
+                OnPropertyChanged(nameof(TxtNeedToPayHaveCatAmount));
             }
         }
 
@@ -241,7 +243,7 @@ namespace Cat.UI.Pages.order
                 if (Equals(transactionRecordList, value))
                     return;
                 transactionRecordList = value;
-                OnPropertyChanged(PropertyKey.TransactionRecordList);
+                OnPropertyChanged(nameof(TransactionRecordList));
             }
         }
 
@@ -258,7 +260,7 @@ namespace Cat.UI.Pages.order
                 if (Equals(needToPayRecordList, value))
                     return;
                 needToPayRecordList = value;
-                OnPropertyChanged(PropertyKey.NeedToPayRecordList);
+                OnPropertyChanged(nameof(NeedToPayRecordList));
             }
         }
     }

@@ -1,21 +1,32 @@
+#if PIECE_KEPT_OUT
 using Cat.Entity.order.request;
 using Cat.Entity.upload.request;
+#endif
 using Cat.Native;
+#if PIECE_KEPT_OUT
 using Cat.UI.api;
+#endif
 using Cat.UI.models;
+#if PIECE_KEPT_OUT
 using Cat.UI.service;
 using CatProtocol.UI;
 using CatProtocol.UI.upload;
+#endif
 using Newtonsoft.Json;
+#if PIECE_KEPT_OUT
 using Shared;
+#endif
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+#if PIECE_KEPT_OUT
 using static Cat.UI.api.OrderApi;
 using static Cat.UI.api.UploadApi;
+#endif
 
 namespace Cat.UI.Pages.order
 {
+#if PIECE_KEPT_OUT
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OrderDetails : ContentPage
     {
@@ -31,6 +42,7 @@ namespace Cat.UI.Pages.order
             InitializeComponent();
         }
     }
+#endif
 
     /// <summary>
     /// Bindable state for the order details screen. Each setter passes the mf member named like the
@@ -43,7 +55,7 @@ namespace Cat.UI.Pages.order
         public int OrderId
         {
             get => orderId;
-            set => SetProperty(ref orderId, value, mf.OrderId);
+            set => SetProperty(ref orderId, value, nameof(OrderId));
         }
 
         private string userTypeName;
@@ -51,7 +63,7 @@ namespace Cat.UI.Pages.order
         public string UserTypeName
         {
             get => userTypeName;
-            set => SetProperty(ref userTypeName, value, mf.UserTypeName);
+            set => SetProperty(ref userTypeName, value, nameof(UserTypeName));
         }
 
         private int userType;
@@ -59,7 +71,7 @@ namespace Cat.UI.Pages.order
         public int UserType
         {
             get => userType;
-            set => SetProperty(ref userType, value, mf.UserType);
+            set => SetProperty(ref userType, value, nameof(UserType));
         }
 
         private string nickName;
@@ -67,7 +79,7 @@ namespace Cat.UI.Pages.order
         public string NickName
         {
             get => nickName;
-            set => SetProperty(ref nickName, value, mf.NickName);
+            set => SetProperty(ref nickName, value, nameof(NickName));
         }
 
         private string adoptionOrderNumber;
@@ -75,7 +87,7 @@ namespace Cat.UI.Pages.order
         public string AdoptionOrderNumber
         {
             get => adoptionOrderNumber;
-            set => SetProperty(ref adoptionOrderNumber, value, mf.AdoptionOrderNumber);
+            set => SetProperty(ref adoptionOrderNumber, value, nameof(AdoptionOrderNumber));
         }
 
         private string catName;
@@ -83,7 +95,7 @@ namespace Cat.UI.Pages.order
         public string CatName
         {
             get => catName;
-            set => SetProperty(ref catName, value, mf.CatName);
+            set => SetProperty(ref catName, value, nameof(CatName));
         }
 
         /// <summary>
@@ -96,14 +108,14 @@ namespace Cat.UI.Pages.order
         public long CatValueMoney
         {
             get => catValueMoney;
-            set => SetProperty(ref catValueMoney, value, mf.CatValueMoney);
+            set => SetProperty(ref catValueMoney, value, nameof(CatValueMoney));
         }
 
         private double catValueWIA;
         public double CatValueWIA
         {
             get => catValueWIA;
-            set => SetProperty(ref catValueWIA, value, mf.CatValueWIA);
+            set => SetProperty(ref catValueWIA, value, nameof(CatValueWIA));
         }
 
         private int earningsDay;
@@ -111,21 +123,21 @@ namespace Cat.UI.Pages.order
         public int EarningsDay
         {
             get => earningsDay;
-            set => SetProperty(ref earningsDay, value, mf.EarningsDay);
+            set => SetProperty(ref earningsDay, value, nameof(EarningsDay));
         }
 
         private double earningsRatio;
         public double EarningsRatio
         {
             get => earningsRatio;
-            set => SetProperty(ref earningsRatio, value, mf.EarningsRatio);
+            set => SetProperty(ref earningsRatio, value, nameof(EarningsRatio));
         }
 
         private double wia;
         public double WIA
         {
             get => wia;
-            set => SetProperty(ref wia, value, mf.WIA);
+            set => SetProperty(ref wia, value, nameof(WIA));
         }
 
         /// <summary>
@@ -135,56 +147,56 @@ namespace Cat.UI.Pages.order
         public string AdoptTime
         {
             get => adoptTime;
-            set => SetProperty(ref adoptTime, value, mf.AdoptTime);
+            set => SetProperty(ref adoptTime, value, nameof(AdoptTime));
         }
 
         private string bankCardName;
         public string BankCardName
         {
             get => bankCardName;
-            set => SetProperty(ref bankCardName, value, mf.BankCardName);
+            set => SetProperty(ref bankCardName, value, nameof(BankCardName));
         }
 
         private string bankName;
         public string BankName
         {
             get => bankName;
-            set => SetProperty(ref bankName, value, mf.BankName);
+            set => SetProperty(ref bankName, value, nameof(BankName));
         }
 
         private string bankCardNumber;
         public string BankCardNumber
         {
             get => bankCardNumber;
-            set => SetProperty(ref bankCardNumber, value, mf.BankCardNumber);
+            set => SetProperty(ref bankCardNumber, value, nameof(BankCardNumber));
         }
 
         private string aliPayName;
         public string AliPayName
         {
             get => aliPayName;
-            set => SetProperty(ref aliPayName, value, mf.AliPayName);
+            set => SetProperty(ref aliPayName, value, nameof(AliPayName));
         }
 
         private string aliPayAccount;
         public string AliPayAccount
         {
             get => aliPayAccount;
-            set => SetProperty(ref aliPayAccount, value, mf.AliPayAccount);
+            set => SetProperty(ref aliPayAccount, value, nameof(AliPayAccount));
         }
 
         private string aliPayCodeUrl;
         public string AliPayCodeUrl
         {
             get => aliPayCodeUrl;
-            set => SetProperty(ref aliPayCodeUrl, value, mf.AliPayCodeUrl);
+            set => SetProperty(ref aliPayCodeUrl, value, nameof(AliPayCodeUrl));
         }
 
         private string remarks;
         public string Remarks
         {
             get => remarks;
-            set => SetProperty(ref remarks, value, mf.Remarks);
+            set => SetProperty(ref remarks, value, nameof(Remarks));
         }
 
         /// <summary>
@@ -194,7 +206,7 @@ namespace Cat.UI.Pages.order
         public string BtnSubmissionText
         {
             get => btnSubmissionText;
-            set => SetProperty(ref btnSubmissionText, value, mf.BtnSubmissionText);
+            set => SetProperty(ref btnSubmissionText, value, nameof(BtnSubmissionText));
         }
 
         /// <summary>
@@ -206,84 +218,84 @@ namespace Cat.UI.Pages.order
         public bool SubmissionButIsEnabled
         {
             get => submissionButIsEnabled;
-            set => SetProperty(ref submissionButIsEnabled, value, mf.SubmissionButIsEnabled);
+            set => SetProperty(ref submissionButIsEnabled, value, nameof(SubmissionButIsEnabled));
         }
 
         private int type;
         public int Type
         {
             get => type;
-            set => SetProperty(ref type, value, mf.Type);
+            set => SetProperty(ref type, value, nameof(Type));
         }
 
         private bool userTypeSellerIsEnabled;
         public bool UserTypeSellerIsEnabled
         {
             get => userTypeSellerIsEnabled;
-            set => SetProperty(ref userTypeSellerIsEnabled, value, mf.UserTypeSellerIsEnabled);
+            set => SetProperty(ref userTypeSellerIsEnabled, value, nameof(UserTypeSellerIsEnabled));
         }
 
         private bool userTypeBuyerIsEnabled;
         public bool UserTypeBuyerIsEnabled
         {
             get => userTypeBuyerIsEnabled;
-            set => SetProperty(ref userTypeBuyerIsEnabled, value, mf.UserTypeBuyerIsEnabled);
+            set => SetProperty(ref userTypeBuyerIsEnabled, value, nameof(UserTypeBuyerIsEnabled));
         }
 
         private bool userTypeSellerIsVisible;
         public bool UserTypeSellerIsVisible
         {
             get => userTypeSellerIsVisible;
-            set => SetProperty(ref userTypeSellerIsVisible, value, mf.UserTypeSellerIsVisible);
+            set => SetProperty(ref userTypeSellerIsVisible, value, nameof(UserTypeSellerIsVisible));
         }
 
         private bool userTypeBuyerIsVisible;
         public bool UserTypeBuyerIsVisible
         {
             get => userTypeBuyerIsVisible;
-            set => SetProperty(ref userTypeBuyerIsVisible, value, mf.UserTypeBuyerIsVisible);
+            set => SetProperty(ref userTypeBuyerIsVisible, value, nameof(UserTypeBuyerIsVisible));
         }
 
         private bool oneSubmissionIsVisible;
         public bool OneSubmissionIsVisible
         {
             get => oneSubmissionIsVisible;
-            set => SetProperty(ref oneSubmissionIsVisible, value, mf.OneSubmissionIsVisible);
+            set => SetProperty(ref oneSubmissionIsVisible, value, nameof(OneSubmissionIsVisible));
         }
 
         private bool twoSubmissionIsVisible;
         public bool TwoSubmissionIsVisible
         {
             get => twoSubmissionIsVisible;
-            set => SetProperty(ref twoSubmissionIsVisible, value, mf.TwoSubmissionIsVisible);
+            set => SetProperty(ref twoSubmissionIsVisible, value, nameof(TwoSubmissionIsVisible));
         }
 
         private string twoRemarks;
         public string TwoRemarks
         {
             get => twoRemarks;
-            set => SetProperty(ref twoRemarks, value, mf.TwoRemarks);
+            set => SetProperty(ref twoRemarks, value, nameof(TwoRemarks));
         }
 
         private string password;
         public string Password
         {
             get => password;
-            set => SetProperty(ref password, value, mf.Password);
+            set => SetProperty(ref password, value, nameof(Password));
         }
 
         private string imageData;
         public string ImageData
         {
             get => imageData;
-            set => SetProperty(ref imageData, value, mf.ImageData);
+            set => SetProperty(ref imageData, value, nameof(ImageData));
         }
 
         private int status;
         public int Status
         {
             get => status;
-            set => SetProperty(ref status, value, mf.Status);
+            set => SetProperty(ref status, value, nameof(Status));
         }
     }
 }

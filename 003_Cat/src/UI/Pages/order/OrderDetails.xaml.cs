@@ -10,10 +10,7 @@ using _protocol.app.order.adopOrder;
 using _protocol.pojo;
 using Cat.Lib;
 using Cat.Lib.http;
-using Cat.Model.enums;
-using Cat.UI.Controls;
 using Cat.UI.models;
-using Cat.UI.models.bean;
 using _protocol.pojo.imgUrl;
 using Newtonsoft.Json.Linq;
 

@@ -25,7 +25,7 @@ namespace Cat.UI.Pages.order
                 // The field is written before OnAppearing runs, so anything it triggers that reads
                 // Title gets the new value. Every setter below keeps this order.
                 title = value;
-                OnAppearing(Properties.Title);
+                OnPropertyChanged(nameof(Title));
             }
         }
 
@@ -39,7 +39,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 orderId = value;
-                OnAppearing(Properties.OrderId);
+                OnPropertyChanged(nameof(OrderId));
             }
         }
 
@@ -53,7 +53,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 paymentCodeImage = value;
-                OnAppearing(Properties.PaymentCodeImage);
+                OnPropertyChanged(nameof(PaymentCodeImage));
             }
         }
 
@@ -67,7 +67,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 bankCardIsVisible = value;
-                OnAppearing(Properties.BankCardIsVisible);
+                OnPropertyChanged(nameof(BankCardIsVisible));
             }
         }
 
@@ -81,7 +81,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 alipayIsVisible = value;
-                OnAppearing(Properties.AlipayIsVisible);
+                OnPropertyChanged(nameof(AlipayIsVisible));
             }
         }
 
@@ -95,7 +95,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 nickName = value;
-                OnAppearing(Properties.NickName);
+                OnPropertyChanged(nameof(NickName));
             }
         }
 
@@ -109,7 +109,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 adoptionOrderNumber = value;
-                OnAppearing(Properties.AdoptionOrderNumber);
+                OnPropertyChanged(nameof(AdoptionOrderNumber));
             }
         }
 
@@ -123,7 +123,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 catName = value;
-                OnAppearing(Properties.CatName);
+                OnPropertyChanged(nameof(CatName));
             }
         }
 
@@ -139,7 +139,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 catValueMoney = value;
-                OnAppearing(Properties.CatValueMoney);
+                OnPropertyChanged(nameof(CatValueMoney));
             }
         }
 
@@ -156,7 +156,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 catValueWIA = value;
-                OnAppearing(Properties.CatValueWIA);
+                OnPropertyChanged(nameof(CatValueWIA));
             }
         }
 
@@ -171,7 +171,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 earningsDay = value;
-                OnAppearing(Properties.EarningsDay);
+                OnPropertyChanged(nameof(EarningsDay));
             }
         }
 
@@ -185,7 +185,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 earningsRatio = value;
-                OnAppearing(Properties.EarningsRatio);
+                OnPropertyChanged(nameof(EarningsRatio));
             }
         }
         /// <summary>
@@ -198,7 +198,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 wIA = value;
-                OnAppearing(Properties.WIA);
+                OnPropertyChanged(nameof(WIA));
             }
         }
 
@@ -212,7 +212,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 adoptTime = value;
-                OnAppearing(Properties.AdoptTime);
+                OnPropertyChanged(nameof(AdoptTime));
             }
         }
 
@@ -226,7 +226,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 bankCardName = value;
-                OnAppearing(Properties.BankCardName);
+                OnPropertyChanged(nameof(BankCardName));
             }
         }
 
@@ -240,7 +240,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 bankName = value;
-                OnAppearing(Properties.BankName);
+                OnPropertyChanged(nameof(BankName));
             }
         }
 
@@ -254,7 +254,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 bankCardNumber = value;
-                OnAppearing(Properties.BankCardNumber);
+                OnPropertyChanged(nameof(BankCardNumber));
             }
         }
 
@@ -270,7 +270,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 password = value;
-                OnAppearing(Properties.Password);
+                OnPropertyChanged(nameof(Password));
             }
         }
 
@@ -286,7 +286,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 imageData = value;
-                OnAppearing(Properties.ImageData);
+                OnPropertyChanged(nameof(ImageData));
             }
         }
         /// <summary>
@@ -299,7 +299,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 remarks = value;
-                OnAppearing(Properties.Remarks);
+                OnPropertyChanged(nameof(Remarks));
             }
         }
 
@@ -313,7 +313,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 onClickedPendingPaymentSubmissionText = value;
-                OnAppearing(Properties.OnClickedPendingPaymentSubmissionText);
+                OnPropertyChanged(nameof(OnClickedPendingPaymentSubmissionText));
             }
         }
 
@@ -328,7 +328,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 onClickedPendingPaymentSubmissionIsEnabled = value;
-                OnAppearing(Properties.OnClickedPendingPaymentSubmissionIsEnabled);
+                OnPropertyChanged(nameof(OnClickedPendingPaymentSubmissionIsEnabled));
             }
         }
 
@@ -343,7 +343,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 status = value;
-                OnAppearing(Properties.Status);
+                OnPropertyChanged(nameof(Status));
             }
         }
 
@@ -358,7 +358,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 toBeFreezeIsVisible = value;
-                OnAppearing(Properties.ToBeFreezeIsVisible);
+                OnPropertyChanged(nameof(ToBeFreezeIsVisible));
             }
         }
 
@@ -373,7 +373,7 @@ namespace Cat.UI.Pages.order
                     return;
 
                 this.toBeFreezeBtnIsVisible = value;
-                OnAppearing(Properties.ToBeFreezeBtnIsVisible);
+                OnPropertyChanged(nameof(ToBeFreezeBtnIsVisible));
             }
         }
 

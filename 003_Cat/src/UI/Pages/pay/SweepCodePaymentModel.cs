@@ -24,7 +24,7 @@ namespace Cat.UI.Pages.pay {
 				// The field is set before notifying so that handlers reading Title see the new
 				// value.
 				title = value ; 
-				OnPropertyChanged ( mf.Title ) ; 
+				OnPropertyChanged ( nameof(Title) ) ; 
 			} 
 		} 
 		
@@ -40,7 +40,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				submissionButText = value ; 
-				OnPropertyChanged ( mf.SubmissionButText ) ; 
+				OnPropertyChanged ( nameof(SubmissionButText) ) ; 
 			} 
 		} 
 		
@@ -57,7 +57,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				imageData = value ; 
-				OnPropertyChanged ( mf.ImageData ) ; 
+				OnPropertyChanged ( nameof(ImageData) ) ; 
 			} 
 		} 
 		
@@ -73,7 +73,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				password = value ; 
-				OnPropertyChanged ( mf.Password ) ; 
+				OnPropertyChanged ( nameof(Password) ) ; 
 			} 
 		} 
 		
@@ -90,7 +90,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				remarks = value ; 
-				OnPropertyChanged ( mf.Remarks ) ; 
+				OnPropertyChanged ( nameof(Remarks) ) ; 
 			} 
 		} 
 		
@@ -108,7 +108,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				orderId = value ; 
-				OnPropertyChanged ( mf.OrderId ) ; 
+				OnPropertyChanged ( nameof(OrderId) ) ; 
 			} 
 		} 
 		
@@ -124,7 +124,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				imgUrlId = value ; 
-				OnPropertyChanged ( mf.ImgUrlId ) ; 
+				OnPropertyChanged ( nameof(ImgUrlId) ) ; 
 			} 
 		} 
 		
@@ -140,7 +140,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				receivablesPassword = value ; 
-				OnPropertyChanged ( mf.ReceivablesPassword ) ; 
+				OnPropertyChanged ( nameof(ReceivablesPassword) ) ; 
 			} 
 		} 
 		
@@ -156,7 +156,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				receivablesImageUrl = value ; 
-				OnPropertyChanged ( mf.ReceivablesImageUrl ) ; 
+				OnPropertyChanged ( nameof(ReceivablesImageUrl) ) ; 
 			} 
 		} 
 		
@@ -172,7 +172,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				rechargeAmount = value ; 
-				OnPropertyChanged ( mf.RechargeAmount ) ; 
+				OnPropertyChanged ( nameof(RechargeAmount) ) ; 
 			} 
 		} 
 		
@@ -194,7 +194,7 @@ namespace Cat.UI.Pages.pay {
 				}
 				
 				buttomIsEnabled = value ; 
-				OnPropertyChanged ( mf.ButtomIsEnabled ) ; 
+				OnPropertyChanged ( nameof(ButtomIsEnabled) ) ; 
 			} 
 		} 
 	} 

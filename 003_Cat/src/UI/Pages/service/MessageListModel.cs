@@ -17,7 +17,7 @@ namespace Cat.UI.Pages.service
                 if (!String.Equals(_title, value, StringComparison.Ordinal))
                 {
                     _title = value;
-                    OnPropertyChanged(PropertyName.Title);
+                    OnPropertyChanged(nameof(Title));
                 }
             }
         }
@@ -32,7 +32,7 @@ namespace Cat.UI.Pages.service
                 if (!String.Equals(_loadMoreText, value, StringComparison.Ordinal))
                 {
                     _loadMoreText = value;
-                    OnPropertyChanged(PropertyName.LoadMoreText);
+                    OnPropertyChanged(nameof(LoadMoreText));
                 }
             }
         }
@@ -47,7 +47,7 @@ namespace Cat.UI.Pages.service
                 if(!Object.Equals(_messagePageItems, value))
                 {
                     _messagePageItems = value;
-                    OnPropertyChanged(PropertyName.MessagePageItems);
+                    OnPropertyChanged(nameof(MessagePageItems));
                 }
             }
         }

@@ -14,7 +14,7 @@ namespace Cat.UI.Pages.service
                 if(!String.Equals(_title , value , StringComparison.Ordinal))
                 {
                     _title = value;
-                    OnPropertyChanged(PropertyName.Title);
+                    OnPropertyChanged(nameof(Title));
                 }
             }
         }
@@ -30,7 +30,7 @@ namespace Cat.UI.Pages.service
                 if (!Object.Equals(_dataRecordList, value))
                 {
                     _dataRecordList = value;
-                    OnPropertyChanged(PropertyName.DataRecordList);
+                    OnPropertyChanged(nameof(DataRecordList));
                 }
             }
         }

@@ -1,4 +1,3 @@
-using Cat._protocol._group;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

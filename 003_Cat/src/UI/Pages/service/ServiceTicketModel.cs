@@ -1,6 +1,5 @@
 using System;
 using Cat.UI.models;
-using ucas;
 
 namespace Cat.UI.Pages.service
 {
@@ -37,7 +36,7 @@ namespace Cat.UI.Pages.service
                 }
                 title = value;
 
-                OnChanged(ModelFields.Title);
+                OnPropertyChanged(nameof(Title));
             }
         }
 
@@ -59,7 +58,7 @@ namespace Cat.UI.Pages.service
                     return;
                 }
                 updateImgUri = value;
-                OnChanged(ModelFields.UpdateImgUri);
+                OnPropertyChanged(nameof(UpdateImgUri));
             }
         }
     }

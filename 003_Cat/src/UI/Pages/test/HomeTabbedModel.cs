@@ -22,7 +22,7 @@ namespace Cat.UI.Pages.test
                 if (string.Equals(title, value)) return;
 
                 title = value;
-                OnPropertyChanged(t => Title);
+                OnPropertyChanged(nameof(Title));
             }
         }
     }

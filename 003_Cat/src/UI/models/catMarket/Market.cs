@@ -31,7 +31,7 @@ namespace Cat.UI.models.catMarket
 					return;
 
 				_messagePageItems = value;
-				OnPropertyChanged(PropertyNames.MessagePageItems);
+				OnPropertyChanged(nameof(MessagePageItems));
 			}
 		}
 

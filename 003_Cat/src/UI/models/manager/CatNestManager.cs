@@ -1,23 +1,16 @@
-using Cat.UI.models.http.api;
-using _protocol.app.collection;
 using _protocol.app;
 using _protocol.pojo;
 using Cat.Lib;
 using Cat.Lib.socket;
-using Cat.UI.models.market;
 using Newtonsoft.Json;
-using Cat.UI.models.http.data;
 using Xamarin.Forms;
-using Cat.UI.Popup;
 using Cat.UI.Pages.market;
 using _protocol.app.order.adopOrder;
 using Cat.UI.Pages.main;
-using _protocol.app.liveChat;
 using _protocol.liveChat;
 using Cat.UI.Pages.service;
 using Assets.DorvaLia.json;
 using _protocol.app.systemNotice;
-using _protocol.app.catNest;
 
 namespace Cat.UI.models.manager
 {

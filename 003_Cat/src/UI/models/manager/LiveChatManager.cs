@@ -1,20 +1,14 @@
 using System.Collections.ObjectModel;
 
-using Cat.UI.models.http.api;
-using _protocol.app.collection;
 using _protocol.app;
 using _protocol.pojo;
 using Cat.Lib;
 using Cat.Lib.socket;
-using Cat.UI.models.market;
 using Newtonsoft.Json;
-using Cat.UI.models.http.data;
 using Xamarin.Forms;
-using Cat.UI.Popup;
 using Cat.UI.Pages.market;
 using _protocol.app.order.adopOrder;
 using Cat.UI.Pages.main;
-using _protocol.app.liveChat;
 using _protocol.liveChat;
 using Cat.UI.Pages.service;
 using Assets.DorvaLia.json;

@@ -38,7 +38,7 @@ namespace Cat.UI.models.manager
 		/// Load the service centre entries.
 		/// </summary>
 
-		public void GetServiceInfoList(bool isNext, Action<bool, string, ObservableCollection<PageItem>> callback)
+		public void GetServiceInfoList(bool isNext, Action<bool, string, ObservableCollection<Pages.service.PageItem>> callback)
 		{
 			Debug.Log("加载服务内容列表");
 
@@ -53,7 +53,7 @@ namespace Cat.UI.models.manager
 
 				if (result.load(data) && result.requestId == center.requestId && result.successful)
 				{
-					ObservableCollection<PageItem> dataRecordList = new ObservableCollection<PageItem>();
+					ObservableCollection<Pages.service.PageItem> dataRecordList = new ObservableCollection<Pages.service.PageItem>();
 
 					// A null list gives an empty collection, which is still passed to the
 					// callback.
@@ -61,7 +61,7 @@ namespace Cat.UI.models.manager
 					{
 						result.list.ForEach((_protocol.pojo.Prompt prompt) =>
 						{
-							dataRecordList.Add(new PageItem(prompt.title, prompt.content));
+							dataRecordList.Add(new Pages.service.PageItem(prompt.title, prompt.content));
 						});
 					}
 

@@ -1,15 +1,9 @@
 using System.Collections.ObjectModel;
 using Assets.DorvaLia.json;
 using Newtonsoft.Json;
-using Cat.UI.process;
 using Cat.UI.Pages;
-using Cat.UI.Pages.user;
-using Cat.UI.Popup;
 using Cat.Lib;
 using Xamarin.Forms;
-using Cat.UI.process.async;
-using Cat.UI.models.http.data;
-using Cat.UI.pojo;
 
 using _protocol.pojo;
 using Cat.UI.Pages.main;
