@@ -11,6 +11,7 @@ using Android.Widget;
 using Java.Lang;
 using Xamarin.Forms;
 using String = System.String;
+using Button = Android.Widget.Button;
 using View = Android.Views.View;
 
 namespace Cat.Droid.Native

@@ -8,6 +8,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Xamarin.Forms;
+using Button = Android.Widget.Button;
 using View = Android.Views.View;
 
 namespace Cat.Droid.Native

@@ -12,8 +12,12 @@ namespace Cat.Droid.Native
             Android.Util.Log.Info("Xamarin", msg);
         }
 
+        /// <summary>
+        /// Logs at Error level under the same tag, with the stack trace.
+        /// </summary>
         void Cat.Native.ILog.Log(Exception e)
         {
+            Android.Util.Log.Error("Xamarin", e.ToString());
         }
     }
 }
