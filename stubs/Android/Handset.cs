@@ -33,7 +33,7 @@ namespace StandIn
             else Post(action);
         }
 
-        /// <summary>The UI loop: runs posted actions on the calling thread until StopLoop.</summary>
+        /// <summary>The UI loop: runs posted actions on the calling thread, for good.</summary>
         public static void RunLoop()
         {
             _uiThread = Thread.CurrentThread;
@@ -50,8 +50,6 @@ namespace StandIn
                 }
             }
         }
-
-        public static void StopLoop() => Queue.CompleteAdding();
 
         /// <summary>Creates the activity and calls its OnCreate, as the system does at launch.</summary>
         public static Activity Launch(Type activityType)

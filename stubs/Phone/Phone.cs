@@ -71,8 +71,6 @@ namespace StandIn
             });
         }
 
-        public void Stop() => Handset.StopLoop();
-
         #region UI loop
 
         /// <summary>Runs the action on the UI loop and waits for it; rethrows what it throws.</summary>
@@ -124,7 +122,8 @@ namespace StandIn
 
         public void Tap(int number) => Run(() => Find(number).Tap());
 
-        /// <summary>Taps the numbered element showing exactly this text, else the first containing it.</summary>
+        /// <summary>Taps the first numbered element showing exactly this text (a button shows as
+        /// "&lt;text&gt;"), else the first whose text contains it.</summary>
         public void Tap(string text) => Run(() => Find(text, i => i.Tap != null).Tap());
 
         public void Type(int number, string text) => Run(() =>
@@ -232,7 +231,7 @@ namespace StandIn
                 foreach (Android.Views.View view in Handset.Views(dialog))
                 {
                     if (view is Android.Widget.Button button)
-                        screen.AppendLine("  " + Number(button.Text, () => button.PerformClick()) + "<" + button.Text + ">");
+                        screen.AppendLine("  " + Number("<" + button.Text + ">", () => button.PerformClick()) + "<" + button.Text + ">");
                     else if (view is TextView textView) screen.AppendLine("  " + textView.Text);
                 }
 
@@ -289,13 +288,13 @@ namespace StandIn
                         Line(screen, indent, (Taps(label) ? Number(label.Text ?? text, () => Tap(label, label)) : "") + text);
                     return;
                 case Button button:
-                    Line(screen, indent, Number(button.Text, () =>
+                    Line(screen, indent, Number("<" + button.Text + ">", () =>
                     {
                         if (button.IsEnabled) ((IButtonController) button).SendClicked();
                     }) + "<" + button.Text + ">" + (button.IsEnabled ? "" : " (disabled)"));
                     return;
                 case ImageButton imageButton:
-                    Line(screen, indent, Number(SourceName(imageButton.Source), () =>
+                    Line(screen, indent, Number("<image: " + SourceName(imageButton.Source) + ">", () =>
                     {
                         if (imageButton.IsEnabled) ((IButtonController) imageButton).SendClicked();
                     }) + "<image: " + SourceName(imageButton.Source) + ">");

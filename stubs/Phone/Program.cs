@@ -41,9 +41,7 @@ namespace StandIn
                         case "type": phone.Type(int.Parse(words[1]), words.Length > 2 ? words[2] : ""); break;
                         case "back": phone.Back(); break;
                         case "pick": phone.Pick(words.Length > 1 ? line.Trim().Substring(5) : null); break;
-                        case "quit":
-                            phone.Stop();
-                            return;
+                        case "quit": Environment.Exit(0); break;
                         default: throw new ArgumentException("commands: tap N, type N text, back, pick FILE, quit");
                     }
                 }
@@ -55,6 +53,9 @@ namespace StandIn
                 Thread.Sleep(200);
                 Show(phone);
             }
+
+            // The app's own threads would keep the process alive.
+            Environment.Exit(0);
         }
 
         /// <summary>Prints the screen when it differs from the last one printed.</summary>
