@@ -67,7 +67,7 @@ namespace StandIn
             {
                 Handset.Launch(typeof(Cat.Droid.MainActivity));
                 Application.Current.PropertyChanged += OnPageChanged;
-                ShowVisiblePages();
+                Handset.Post(ShowVisiblePages);
             });
         }
 
@@ -176,7 +176,8 @@ namespace StandIn
 
         private void OnPageChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "MainPage" || e.PropertyName == "CurrentPage") Handset.RunOnUiThread(ShowVisiblePages);
+            // As a renderer, later on the UI loop.
+            if (e.PropertyName == "MainPage" || e.PropertyName == "CurrentPage") Handset.Post(ShowVisiblePages);
         }
 
         /// <summary>The pages on the screen, outermost first: MainPage, its current page, its current tab...</summary>
