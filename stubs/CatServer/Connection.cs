@@ -19,5 +19,8 @@ namespace Cat.Server
 
         /// <summary>Sends a message to this connection's client (a reply or a push).</summary>
         public Action<JsonProtocol> Push { get; }
+
+        /// <summary>Closes this connection from the server's side, as a dropped network would.</summary>
+        public Action Drop { get; set; } = () => { };
     }
 }

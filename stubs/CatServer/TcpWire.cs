@@ -98,7 +98,7 @@ namespace Cat.Server
             _stream = tcpClient.GetStream();
             _handlers = handlers;
             _keyPair = keyPair;
-            _connection = new Connection(Push);
+            _connection = new Connection(Push) { Drop = Close };
         }
 
         public void Run()
