@@ -117,6 +117,7 @@ namespace Cat.Tests.Jobs
             ToLogin();
             Phone.Tap("忘记密码");
             Phone.Tap("<提交信息>");
+            See("手机号码不能为空");
             Dismiss();
 
             Phone.Type("请输入手机号", MyPhone);
