@@ -151,8 +151,18 @@ namespace StandIn
             Intent data = file == null
                 ? null
                 : new Intent().SetData(Android.Net.Uri.Parse(new Uri(Path.GetFullPath(file)).AbsoluteUri));
-            if (!Handset.AnswerRequest(file == null ? Result.Canceled : Result.Ok, data))
-                throw new InvalidOperationException("no picker is open");
+            if (Handset.PendingRequest == null) throw new InvalidOperationException("no picker is open");
+            // The picker is another activity: the app's pages disappear while it shows, and appear
+            // again on return, after its result is delivered and before what the result starts.
+            Run(() =>
+            {
+                for (int i = _visible.Count - 1; i >= 0; i--) ((IPageController) _visible[i]).SendDisappearing();
+            });
+            Handset.AnswerRequest(file == null ? Result.Canceled : Result.Ok, data);
+            Handset.Post(() =>
+            {
+                foreach (Page page in _visible) ((IPageController) page).SendAppearing();
+            });
         }
 
         private Item Find(int number)
