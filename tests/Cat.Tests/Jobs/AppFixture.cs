@@ -119,6 +119,7 @@ namespace Cat.Tests.Jobs
             {
                 Phone.Tap("我的猫窝");
                 Phone.Tap("个人信息");
+                See("<安全退出>");
                 Phone.Tap("<安全退出>");
             }
             See("请输入手机号码");

@@ -38,6 +38,7 @@ namespace Cat.Tests.Jobs
             LogIn(MyPhone);
             Phone.Tap("我的猫窝");
             Phone.Tap("个人信息");
+            See("<安全退出>");
             Phone.Tap("<安全退出>");
             See("请输入手机号码");
             Phone.Tap("登录");
@@ -270,6 +271,7 @@ namespace Cat.Tests.Jobs
             Assert.True(Saved("cat_accoun22"));
             Phone.Tap("我的猫窝");
             Phone.Tap("个人信息");
+            See("<安全退出>");
             Phone.Tap("<安全退出>");
 
             See("请输入手机号码");

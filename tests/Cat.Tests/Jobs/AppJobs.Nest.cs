@@ -24,17 +24,9 @@ namespace Cat.Tests.Jobs
             return file;
         }
 
-        /// <summary>Logs in as this member (out of another one's session through 个人信息 first,
-        /// waiting for its page) and opens 我的猫窝.</summary>
+        /// <summary>Logs in as this member and opens 我的猫窝.</summary>
         private void OpenNest(string phone)
         {
-            if (OnHome() && LoggedIn()?.PhoneNum != phone)
-            {
-                Phone.Tap("我的猫窝");
-                Phone.Tap("个人信息");
-                See("<安全退出>");
-                Phone.Tap("<安全退出>");
-            }
             LogIn(phone);
             Phone.Tap("我的猫窝");
             See("[CatNestPage]");
