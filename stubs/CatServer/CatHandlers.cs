@@ -154,6 +154,20 @@ namespace Cat.Server
             }
         }
 
+        /// <summary>The market opened or closed (days until it opens): stored and pushed to every logged-in member.</summary>
+        public void SetMarket(int isOpen, int markeLonget)
+        {
+            lock (State)
+            {
+                State.MarkeSetting.isOpen = isOpen;
+                State.MarkeSetting.markeLonget = markeLonget;
+                foreach (var connection in Connections.Where(c => c.MemberId != 0))
+                {
+                    connection.Push(new NoticeAppMarkeSettingResult { markeSetting = State.MarkeSetting, successful = true });
+                }
+            }
+        }
+
         private void On<T>(string tag, Func<Connection, T, JsonProtocol> handler) where T : JsonProtocol, new()
         {
             _handlers[tag] = (connection, json) =>
