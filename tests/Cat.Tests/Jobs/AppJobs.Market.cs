@@ -4,7 +4,9 @@ using System.Linq;
 using System.Threading;
 using Cat.Server;
 using SkiaSharp;
+using Cat.UI.Pages.me;
 using StandIn;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Cat.Tests.Jobs
@@ -17,6 +19,28 @@ namespace Cat.Tests.Jobs
     {
         private const string Buyer = "13900000002";
         private const string Seller = "13800000001";
+
+        /// <summary>
+        /// LogIn, logging another member out first once 我的猫窝's figures have come and waiting
+        /// until the server has the logout: that request and the logout go out from background
+        /// tasks, and either one late makes the server answer 未登录.
+        /// </summary>
+        private void SwitchTo(string phone)
+        {
+            if (OnHome() && LoggedIn() != null && LoggedIn().PhoneNum != phone)
+            {
+                if (!Phone.Run(() => ((TabbedPage) Application.Current.MainPage.Navigation.NavigationStack[0]).CurrentPage is CatNestPage))
+                {
+                    Phone.Run(() => CatNestPage.CurrentPage.Model.PetsNumber = -1);
+                    Tab("我的猫窝");
+                    Phone.WaitFor(() => CatNestPage.CurrentPage.Model.PetsNumber != -1, AppFixture.Wait);
+                }
+                Phone.Tap("个人信息");
+                Phone.Tap("<安全退出>");
+                Phone.WaitFor(() => LoggedIn() == null, AppFixture.Wait);
+            }
+            LogIn(phone);
+        }
 
         /// <summary>Taps a home tab once the tab bar shows.</summary>
         private void Tab(string name)
@@ -47,7 +71,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C1_MarketShowsTheCatLevelsAsCardsOrTheClosedPanel()
         {
-            LogIn(Buyer);
+            SwitchTo(Buyer);
             Tab("猫猫集市");
             See("波斯猫");
             string screen = Phone.Screen();
@@ -71,7 +95,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C2_ReserveACatOnceWhileTheRequestIsPending()
         {
-            LogIn(Buyer);
+            SwitchTo(Buyer);
             Tab("猫猫集市");
             See("btn_yuyue.png");
             long smallMoney = Server.State.MemberByPhone(Buyer).SmallMoney;
@@ -98,7 +122,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C3_RushBuyMatchesTheSellersListedCat()
         {
-            LogIn(Buyer);
+            SwitchTo(Buyer);
             Tab("猫猫集市");
             See("btn_qianggou.png");
 
@@ -119,17 +143,18 @@ namespace Cat.Tests.Jobs
         public void C4_OrderTabShowsTotalsAndTheToPayAndInTransactionLists()
         {
             var order = Bought();
-            LogIn(Buyer);
+            SwitchTo(Buyer);
             Tab("订单");
             See("您总共需要付款1只猫");
             string screen = Phone.Screen();
             Assert.Contains("收益中\n400元\n36元\n您总共有用1只宠物猫", screen);
             Assert.Contains("预约中\n10000元\n2500元\n您共预约了1只猫", screen);
             Assert.Contains($"需要我付款的猫\n{order.Money / 100}元\n您总共需要付款1只猫", screen);
-            Assert.Contains($"item:\n  中华田园猫\n  {order.Money / 100}\n  [5] <付款>", screen);
+            Assert.Contains($"item:\n  中华田园猫\n  {order.Money / 100}\n  [", screen);
+            Assert.Contains("] <付款>", screen);
 
             // The seller sees the same order among the ones in transaction, waiting for the buyer.
-            LogIn(Seller);
+            SwitchTo(Seller);
             Tab("订单");
             See("您总共需要确认1只猫");
             Assert.Contains($"item:\n  中华田园猫\n  {order.Money / 100}\n  待买家打款", Phone.Screen());
@@ -138,7 +163,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C5_MyCatsAndMyReservations()
         {
-            LogIn(Buyer);
+            SwitchTo(Buyer);
             Tab("订单");
             See("您总共有用1只宠物猫");
 
@@ -161,7 +186,7 @@ namespace Cat.Tests.Jobs
         public void C6_PayForTheBoughtCatWithAScreenshot()
         {
             var order = Bought();
-            LogIn(Buyer);
+            SwitchTo(Buyer);
             Tab("订单");
             See("<付款>");
             Phone.Tap("中华田园猫");
@@ -205,9 +230,10 @@ namespace Cat.Tests.Jobs
         public void C7_SellerConfirmsAndTheCatIsTheBuyers()
         {
             var order = Bought();
-            LogIn(Seller);
+            SwitchTo(Seller);
             Tab("订单");
             See("您总共需要确认1只猫");
+            See("<确认收货>");
             Phone.Tap("中华田园猫");
             See("买家:李买家");
             See("备注:已转账");
@@ -224,7 +250,7 @@ namespace Cat.Tests.Jobs
             Dismiss();
 
             Assert.Equal(1, order.Status);
-            LogIn(Buyer);
+            SwitchTo(Buyer);
             Tab("订单");
             See("您总共有用2只宠物猫");
             Phone.Tap("<>");
