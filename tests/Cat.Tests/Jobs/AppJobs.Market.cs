@@ -1,11 +1,9 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using Cat.Server;
-using SkiaSharp;
 using Cat.UI.Pages.me;
-using StandIn;
+using SkiaSharp;
 using Xamarin.Forms;
 using Xunit;
 
