@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using Cat.Server;
 using Cat.UI.Pages.main;
+using Cat.UI.Pages.me;
 using StandIn;
 using Xamarin.Forms;
 using Xunit;
@@ -117,10 +118,19 @@ namespace Cat.Tests.Jobs
             }
             if (OnHome())
             {
-                Phone.Tap("我的猫窝");
+                // 我的猫窝 asks for its figures when it shows, from a background task like the
+                // logout: wait for them, and for the logout, or the server answers 未登录.
+                if (!Phone.Run(() => ((TabbedPage) Application.Current.MainPage.Navigation.NavigationStack[0]).CurrentPage is CatNestPage))
+                {
+                    Phone.Run(() => CatNestPage.CurrentPage.Model.PetsNumber = -1);
+                    See("] 我的猫窝");
+                    Phone.Tap("我的猫窝");
+                    Phone.WaitFor(() => CatNestPage.CurrentPage.Model.PetsNumber != -1, AppFixture.Wait);
+                }
                 Phone.Tap("个人信息");
                 See("<安全退出>");
                 Phone.Tap("<安全退出>");
+                Phone.WaitFor(() => LoggedIn() == null, AppFixture.Wait);
             }
             See("请输入手机号码");
             Phone.Tap("登录");

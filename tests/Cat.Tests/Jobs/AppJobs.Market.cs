@@ -18,28 +18,6 @@ namespace Cat.Tests.Jobs
         private const string Buyer = "13900000002";
         private const string Seller = "13800000001";
 
-        /// <summary>
-        /// LogIn, logging another member out first once 我的猫窝's figures have come and waiting
-        /// until the server has the logout: that request and the logout go out from background
-        /// tasks, and either one late makes the server answer 未登录.
-        /// </summary>
-        private void SwitchTo(string phone)
-        {
-            if (OnHome() && LoggedIn() != null && LoggedIn().PhoneNum != phone)
-            {
-                if (!Phone.Run(() => ((TabbedPage) Application.Current.MainPage.Navigation.NavigationStack[0]).CurrentPage is CatNestPage))
-                {
-                    Phone.Run(() => CatNestPage.CurrentPage.Model.PetsNumber = -1);
-                    Tab("我的猫窝");
-                    Phone.WaitFor(() => CatNestPage.CurrentPage.Model.PetsNumber != -1, AppFixture.Wait);
-                }
-                Phone.Tap("个人信息");
-                Phone.Tap("<安全退出>");
-                Phone.WaitFor(() => LoggedIn() == null, AppFixture.Wait);
-            }
-            LogIn(phone);
-        }
-
         /// <summary>Taps a home tab once the tab bar shows.</summary>
         private void Tab(string name)
         {
@@ -69,7 +47,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C1_MarketShowsTheCatLevelsAsCardsOrTheClosedPanel()
         {
-            SwitchTo(Buyer);
+            LogIn(Buyer);
             Tab("猫猫集市");
             See("波斯猫");
             string screen = Phone.Screen();
@@ -93,7 +71,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C2_ReserveACatOnceWhileTheRequestIsPending()
         {
-            SwitchTo(Buyer);
+            LogIn(Buyer);
             Tab("猫猫集市");
             See("btn_yuyue.png");
             long smallMoney = Server.State.MemberByPhone(Buyer).SmallMoney;
@@ -120,7 +98,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C3_RushBuyMatchesTheSellersListedCat()
         {
-            SwitchTo(Buyer);
+            LogIn(Buyer);
             Tab("猫猫集市");
             See("btn_qianggou.png");
 
@@ -141,7 +119,7 @@ namespace Cat.Tests.Jobs
         public void C4_OrderTabShowsTotalsAndTheToPayAndInTransactionLists()
         {
             var order = Bought();
-            SwitchTo(Buyer);
+            LogIn(Buyer);
             Tab("订单");
             See("您总共需要付款1只猫");
             string screen = Phone.Screen();
@@ -152,7 +130,7 @@ namespace Cat.Tests.Jobs
             Assert.Contains("] <付款>", screen);
 
             // The seller sees the same order among the ones in transaction, waiting for the buyer.
-            SwitchTo(Seller);
+            LogIn(Seller);
             Tab("订单");
             See("您总共需要确认1只猫");
             Assert.Contains($"item:\n  中华田园猫\n  {order.Money / 100}\n  待买家打款", Phone.Screen());
@@ -161,7 +139,7 @@ namespace Cat.Tests.Jobs
         [Fact]
         public void C5_MyCatsAndMyReservations()
         {
-            SwitchTo(Buyer);
+            LogIn(Buyer);
             Tab("订单");
             See("您总共有用1只宠物猫");
 
@@ -184,7 +162,7 @@ namespace Cat.Tests.Jobs
         public void C6_PayForTheBoughtCatWithAScreenshot()
         {
             var order = Bought();
-            SwitchTo(Buyer);
+            LogIn(Buyer);
             Tab("订单");
             See("<付款>");
             Phone.Tap("中华田园猫");
@@ -228,7 +206,7 @@ namespace Cat.Tests.Jobs
         public void C7_SellerConfirmsAndTheCatIsTheBuyers()
         {
             var order = Bought();
-            SwitchTo(Seller);
+            LogIn(Seller);
             Tab("订单");
             See("您总共需要确认1只猫");
             See("<确认收货>");
@@ -248,7 +226,7 @@ namespace Cat.Tests.Jobs
             Dismiss();
 
             Assert.Equal(1, order.Status);
-            SwitchTo(Buyer);
+            LogIn(Buyer);
             Tab("订单");
             See("您总共有用2只宠物猫");
             Phone.Tap("<>");
