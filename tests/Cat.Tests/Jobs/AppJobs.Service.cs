@@ -84,6 +84,8 @@ namespace Cat.Tests.Jobs
             string screen = Phone.Screen();
             Assert.Contains(newest.NoticeContent.Substring(0, 20) + "...", screen);
             Assert.DoesNotContain("旧通知8", screen);
+            // The page takes its answer on the net thread: let it count the total first.
+            Thread.Sleep(500);
             Phone.Tap("加载更多");
             See("旧通知10");
             See("已经到底啦");
@@ -111,8 +113,10 @@ namespace Cat.Tests.Jobs
             Server.State.MarkeSetting.isOpen = 0;
             try
             {
+                LogOut();
                 LogIn("13700000003");
                 Phone.Tap("猫猫集市");
+                See("<立即邀请好友>");
                 Phone.Tap("<立即邀请好友>");
                 Assert.Equal(Server.State.Settings.ShareUrlPrefix + LoggedIn().ShareCode, Handset.BrowserUrl);
                 Phone.Back();
@@ -121,7 +125,20 @@ namespace Cat.Tests.Jobs
             {
                 Server.State.MarkeSetting.isOpen = 1;
             }
+            LogOut();
             LogIn("13900000002");
+        }
+
+        /// <summary>
+        /// Logs out from the home tabs and waits until the server has the logout: the app sends it
+        /// on a pool thread, and a login typed at test speed could overtake it.
+        /// </summary>
+        private void LogOut()
+        {
+            Phone.Tap("我的猫窝");
+            Phone.Tap("个人信息");
+            Phone.Tap("<安全退出>");
+            Phone.WaitFor(() => LoggedIn() == null, AppFixture.Wait);
         }
     }
 }
