@@ -113,7 +113,6 @@ namespace Cat.Tests.Jobs
             Server.State.MarkeSetting.isOpen = 0;
             try
             {
-                LogOut();
                 LogIn("13700000003");
                 Phone.Tap("猫猫集市");
                 See("<立即邀请好友>");
@@ -125,20 +124,7 @@ namespace Cat.Tests.Jobs
             {
                 Server.State.MarkeSetting.isOpen = 1;
             }
-            LogOut();
             LogIn("13900000002");
-        }
-
-        /// <summary>
-        /// Logs out from the home tabs and waits until the server has the logout: the app sends it
-        /// on a pool thread, and a login typed at test speed could overtake it.
-        /// </summary>
-        private void LogOut()
-        {
-            Phone.Tap("我的猫窝");
-            Phone.Tap("个人信息");
-            Phone.Tap("<安全退出>");
-            Phone.WaitFor(() => LoggedIn() == null, AppFixture.Wait);
         }
     }
 }
