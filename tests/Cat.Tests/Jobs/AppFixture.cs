@@ -118,19 +118,7 @@ namespace Cat.Tests.Jobs
             }
             if (OnHome())
             {
-                // 我的猫窝 asks for its figures when it shows, from a background task like the
-                // logout: wait for them, and for the logout, or the server answers 未登录.
-                if (!Phone.Run(() => ((TabbedPage) Application.Current.MainPage.Navigation.NavigationStack[0]).CurrentPage is CatNestPage))
-                {
-                    Phone.Run(() => CatNestPage.CurrentPage.Model.PetsNumber = -1);
-                    See("] 我的猫窝");
-                    Phone.Tap("我的猫窝");
-                    Phone.WaitFor(() => CatNestPage.CurrentPage.Model.PetsNumber != -1, AppFixture.Wait);
-                }
-                Phone.Tap("个人信息");
-                See("<安全退出>");
-                Phone.Tap("<安全退出>");
-                Phone.WaitFor(() => LoggedIn() == null, AppFixture.Wait);
+                LogOut();
             }
             See("请输入手机号码");
             Phone.Tap("登录");
@@ -138,6 +126,27 @@ namespace Cat.Tests.Jobs
             Phone.Type("请输入密码", password);
             Phone.Tap("<登录>");
             Phone.WaitFor(OnHome, AppFixture.Wait);
+        }
+
+        /// <summary>From the home tabs through 我的猫窝 → 个人信息 → 安全退出, until the server has the logout.</summary>
+        private void LogOut()
+        {
+            // 我的猫窝 asks for its figures when it shows, from a background task like the
+            // logout: wait for them, and for the logout, or the server answers 未登录.
+            if (!Phone.Run(() => ((TabbedPage) Application.Current.MainPage.Navigation.NavigationStack[0]).CurrentPage is CatNestPage))
+            {
+                Phone.Run(() => CatNestPage.CurrentPage.Model.PetsNumber = -1);
+                See("] 我的猫窝");
+                Phone.Tap("我的猫窝");
+                Phone.WaitFor(() => CatNestPage.CurrentPage.Model.PetsNumber != -1, AppFixture.Wait);
+            }
+            // A request the nest sent when it last appeared may still be on its way.
+            Thread.Sleep(500);
+            Phone.Tap("个人信息");
+            See("<安全退出>");
+            Phone.Tap("<安全退出>");
+            See("请输入手机号码");
+            Phone.WaitFor(() => LoggedIn() == null, AppFixture.Wait);
         }
     }
 }

@@ -36,11 +36,7 @@ namespace Cat.Tests.Jobs
         private void ToLogin()
         {
             LogIn(MyPhone);
-            Phone.Tap("我的猫窝");
-            Phone.Tap("个人信息");
-            See("<安全退出>");
-            Phone.Tap("<安全退出>");
-            See("请输入手机号码");
+            LogOut();
             Phone.Tap("登录");
         }
 
@@ -269,13 +265,9 @@ namespace Cat.Tests.Jobs
             Mine();
             LogIn(MyPhone);
             Assert.True(Saved("cat_accoun22"));
-            Phone.Tap("我的猫窝");
-            Phone.Tap("个人信息");
-            See("<安全退出>");
-            Phone.Tap("<安全退出>");
 
-            See("请输入手机号码");
-            Phone.WaitFor(() => !Saved("cat_accoun22") && !Saved("cat_passwor22") && LoggedIn() == null, AppFixture.Wait);
+            LogOut();
+            Phone.WaitFor(() => !Saved("cat_accoun22") && !Saved("cat_passwor22"), AppFixture.Wait);
         }
 
         [Fact]
