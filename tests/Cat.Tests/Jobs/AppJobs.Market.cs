@@ -134,6 +134,14 @@ namespace Cat.Tests.Jobs
             Tab("订单");
             See("您总共需要确认1只猫");
             Assert.Contains($"item:\n  中华田园猫\n  {order.Money / 100}\n  待买家打款", Phone.Screen());
+
+            // Unpaid: no proof to fetch, and no dialog about it.
+            Phone.Tap("中华田园猫");
+            See("买家:李买家");
+            See("未支付");
+            Thread.Sleep(500);
+            Assert.DoesNotContain("[dialog]", Phone.Screen());
+            Phone.Back();
         }
 
         [Fact]

@@ -12,9 +12,16 @@ namespace Cat.Lib.http
     {
         private static readonly System.Net.Http.HttpClient Client = new System.Net.Http.HttpClient();
 
+        /// <summary>
+        /// 请求失败时记录日志，回调得到null
+        /// </summary>
         public void GetUrlAsString(string url, Action<string> onResult)
         {
-            onResult(GetString(url));
+            GetUrlAsString(url, onResult, e =>
+            {
+                Debug.Log("http请求失败：" + url + " " + e.Message);
+                onResult(null);
+            });
         }
 
         public void GetUrlAsString(string url, Action<string> onResult, Action<Exception> onError)
