@@ -301,13 +301,13 @@ namespace StandIn
                 case Button button:
                     Line(screen, indent, Number("<" + button.Text + ">", () =>
                     {
-                        if (button.IsEnabled) ((IButtonController) button).SendClicked();
-                    }) + "<" + button.Text + ">" + (button.IsEnabled ? "" : " (disabled)"));
+                        if (Enabled(button)) ((IButtonController) button).SendClicked();
+                    }) + "<" + button.Text + ">" + (Enabled(button) ? "" : " (disabled)"));
                     return;
                 case ImageButton imageButton:
                     Line(screen, indent, Number("<image: " + SourceName(imageButton.Source) + ">", () =>
                     {
-                        if (imageButton.IsEnabled) ((IButtonController) imageButton).SendClicked();
+                        if (Enabled(imageButton)) ((IButtonController) imageButton).SendClicked();
                     }) + "<image: " + SourceName(imageButton.Source) + ">");
                     return;
                 case InputView input:
@@ -338,7 +338,7 @@ namespace StandIn
                         int index = i;
                         Line(screen, indent, Number(TextOf(cell), () =>
                         {
-                            if (cell.IsEnabled) list.NotifyRowTapped(index, cell);
+                            if (cell.IsEnabled && Enabled(list)) list.NotifyRowTapped(index, cell);
                         }) + "item:");
                         if (cell is ViewCell viewCell) Walk(viewCell.View, indent + "  ", screen);
                         else if (cell is TextCell textCell) Line(screen, indent + "  ", textCell.Text + " " + textCell.Detail);
@@ -387,7 +387,10 @@ namespace StandIn
 
                 shown[item] = view;
                 if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
-                    Line(screen, indent, Number(TextOf(view), () => selectable.SelectedItem = item) + "item:");
+                    Line(screen, indent, Number(TextOf(view), () =>
+                    {
+                        if (Enabled(items)) selectable.SelectedItem = item;
+                    }) + "item:");
                 Walk(view, indent + "  ", screen);
             }
 
@@ -406,16 +409,22 @@ namespace StandIn
 
         private static void Tap(GestureElement element, View sender)
         {
+            if (!Enabled(sender)) return;
             foreach (TapGestureRecognizer tap in element.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
                 tap.SendTapped(sender);
         }
 
         private static void Tap(View view, View sender)
         {
-            if (!view.IsEnabled) return;
+            if (!Enabled(view)) return;
             foreach (TapGestureRecognizer tap in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
                 tap.SendTapped(sender);
         }
+
+        /// <summary>False when the element or a parent is disabled: as on Android, whose renderer of a
+        /// disabled element intercepts its children's touches.</summary>
+        private static bool Enabled(Element element) =>
+            element == null || (!(element is VisualElement visual) || visual.IsEnabled) && Enabled(element.Parent);
 
         private static string SourceName(ImageSource source)
         {

@@ -68,8 +68,15 @@ namespace Cat.Tests.Jobs
             See("手机号码不能为空");
 
             Phone.Type("请输入手机号码", MyPhone);
+            int sent = 0;
+            Server.Handlers.Output = line => sent += line.StartsWith("短信 " + MyPhone) ? 1 : 0;
             Phone.Tap("<获取验证码>");
             Phone.WaitFor(() => Server.LastSmsCode(MyPhone) != null, AppFixture.Wait);
+            // During the countdown the button's layout is disabled: a second tap sends nothing.
+            See("秒> (disabled)");
+            Phone.Tap("秒>");
+            Thread.Sleep(500);
+            Assert.Equal(1, sent);
             Phone.Type("请输入验证码", Server.LastSmsCode(MyPhone));
             Phone.Type("请输入昵称", MyNick);
             Phone.Type("请输入登录密码", "123456");
