@@ -387,10 +387,7 @@ namespace StandIn
 
                 shown[item] = view;
                 if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
-                    Line(screen, indent, Number(TextOf(view), () =>
-                    {
-                        if (Enabled(items)) selectable.SelectedItem = item;
-                    }) + "item:");
+                    Line(screen, indent, Number(TextOf(view), () => selectable.SelectedItem = item) + "item:");
                 Walk(view, indent + "  ", screen);
             }
 
