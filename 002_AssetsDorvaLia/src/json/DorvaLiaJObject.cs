@@ -43,7 +43,7 @@ namespace Assets.DorvaLia.json
 	    }
 
 	    public List<string> getAllKeysList(){
-		    if(keys == null) {
+		    if(keys == null || keys.Count != jobject.Count) {
 			    keys = new List<string>();
 			    foreach (var item in jobject) {
 				    keys.Add(item.Key);
@@ -53,7 +53,7 @@ namespace Assets.DorvaLia.json
 	    }
 	
 	    public string[] getAllKeysArray() {
-		    if(keysArray == null) {
+		    if(keysArray == null || keysArray.Length != jobject.Count) {
 			    keysArray = getAllKeysList().ToArray();
 		    }
 		    return keysArray;
