@@ -418,6 +418,7 @@ namespace Cat.Lib
                         }
                         catch (Exception e)
                         {
+                            Debug.AsLog.Log(e);
                         }
                     }
                 });
@@ -490,10 +491,12 @@ namespace Cat.Lib
         {
             try
             {
-                var fileStream = new FileStream(fileName, FileMode.Open);
-                var md5 = new MD5CryptoServiceProvider();
-                var result = md5.ComputeHash(fileStream);
-                fileStream.Close();
+                byte[] result;
+                using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var md5 = new MD5CryptoServiceProvider())
+                {
+                    result = md5.ComputeHash(fileStream);
+                }
                 var stringBuilder = new StringBuilder();
                 foreach (var b in result)
                 {
@@ -527,7 +530,7 @@ namespace Cat.Lib
                 foreach (var item in directoryInfo.GetDirectories())
                 {
                     var one = ListDirectory(item.FullName);
-                    listFile.AddRange(one);
+                    if (one != null) listFile.AddRange(one);
                 }
                 return listFile;
             }
@@ -586,7 +589,7 @@ namespace Cat.Lib
                         continue;
                     }
                     var one = ListEmptyDirectory(item.FullName);
-                    dirList.AddRange(one);
+                    if (one != null) dirList.AddRange(one);
                 }
                 return dirList;
             }
@@ -669,7 +672,7 @@ namespace Cat.Lib
                     }
                     else
                     {
-                        _rsaKeyPairPrivate = RsaKeyPair.CreateNewDorvaLiaRsaKeyPair(512);
+                        _rsaKeyPairPrivate = RsaKeyPair.CreateNewDorvaLiaRsaKeyPair(2048);
                     }
                 }
                 return _rsaKeyPairPrivate;
