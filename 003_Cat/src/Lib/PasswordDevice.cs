@@ -246,6 +246,7 @@ namespace Cat.Lib
             }
             if (!isEncrypt)
             {
+                if (desBytes.Length < 16) throw new PasswordException("密码不匹配!");
                 int so = desBytes.Length - 8;
                 for (int i = 0; i < 8; i++)
                 {//判断passWord是否正确
