@@ -39,7 +39,7 @@ namespace Cat.Lib.socket
                 return false;
             }
 
-            if (size < typeSize + 4)
+            if (size - 4 < typeSize)
             {
                 return false;
             }
