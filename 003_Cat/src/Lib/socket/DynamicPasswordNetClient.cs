@@ -204,7 +204,9 @@ namespace Cat.Lib.socket
 
         private void UpdateDynamicPassword(DynamicPassword dynamicPassword)
         {
-            dynamicPassword.Password = CatSystem.DeviceUniqueIdentifier + CatSystem.CurrentTimeMillis().ToString();
+            var randomPrefix = new byte[32];
+            SecureRandom.GetBytes(randomPrefix);
+            dynamicPassword.Password = Convert.ToBase64String(randomPrefix);
             for (var i = 0; i < 10; i++)
             {
                 dynamicPassword.Password = dynamicPassword.Password + NextSecureDigit().ToString();
@@ -364,11 +366,12 @@ namespace Cat.Lib.socket
                                 if (haveData)
                                 {
                                     var needSendStrCopy = data;
+                                    var strPassword = _dynamicPasswordForSend.Password;
                                     CatSystem.NetTaskQueue.ExecuteTaskLater(() =>
                                     {
                                         var dynamicPasswordPackageProtocol = new DynamicPasswordPackageProtocol
                                         {
-                                            Password = _dynamicPasswordForSend.Password
+                                            Password = strPassword
                                         };
                                         dynamicPasswordPackageProtocol.SetDataString(needSendStrCopy);
                                         RsaPacketClient.PacketClient.Send(dynamicPasswordPackageProtocol.ExportBinary());
@@ -382,11 +385,12 @@ namespace Cat.Lib.socket
                                 {
                                     var needSendBtCopy = new byte[bts.Length];
                                     Array.Copy(bts, 0, needSendBtCopy, 0, bts.Length);
+                                    var btsPassword = _dynamicPasswordForSend.Password;
                                     CatSystem.NetTaskQueue.ExecuteTaskLater(() =>
                                     {
                                         var dynamicPasswordPackageProtocol = new DynamicPasswordPackageProtocol
                                         {
-                                            Password = _dynamicPasswordForSend.Password
+                                            Password = btsPassword
                                         };
                                         dynamicPasswordPackageProtocol.SetDataBytes(needSendBtCopy);
                                         RsaPacketClient.PacketClient.Send(dynamicPasswordPackageProtocol
