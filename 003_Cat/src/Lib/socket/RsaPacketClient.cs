@@ -109,6 +109,7 @@ namespace Cat.Lib.socket
             }
             var protocol = new RsaPackageProtocol();
             protocol.Data = bytes;
+            RsaPackageProtocol.ServerPublicKey = _serverPublicKey;
 
             PacketClient.Send( protocol.ExportBinary() );
 
