@@ -105,7 +105,15 @@ namespace Cat.Lib.task
             await _currentTaskAndAction.DoTask();
             // The callback finishes before the next task is taken, so callbacks also come in
             // enqueue order.
-            _currentTaskAndAction.DoCallBack();
+            try
+            {
+                _currentTaskAndAction.DoCallBack();
+            }
+            catch (Exception e)
+            {
+                // ReSharper disable once LocalizableElement
+                Log?.Log("执行任务发生异常:" + e);
+            }
             _currentTaskAndAction = null;
             NoticeNewTask();
         }
