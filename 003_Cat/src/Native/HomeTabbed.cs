@@ -121,7 +121,7 @@ namespace Cat.Native
                         ((Image) _marketHomeControl.Children[0]).Source = "btn_ggjishi_press.png";
                         ((Label) _marketHomeControl.Children[1]).TextColor =
                             Color.FromHex(_checkTextColor);
-                        _marketHomeControl.GestureRecognizers.RemoveAt(0);
+                        if (_marketHomeControl.GestureRecognizers.Count > 0) _marketHomeControl.GestureRecognizers.RemoveAt(0);
                     }
 
                     if (Service.Equals(value))
@@ -129,7 +129,7 @@ namespace Cat.Native
                         ((Image) _serviceHomeControl.Children[0]).Source = "btn_fwzhongxin_press.png";
                         ((Label) _serviceHomeControl.Children[1]).TextColor =
                             Color.FromHex(_checkTextColor);
-                        _serviceHomeControl.GestureRecognizers.RemoveAt(0);
+                        if (_serviceHomeControl.GestureRecognizers.Count > 0) _serviceHomeControl.GestureRecognizers.RemoveAt(0);
                     }
 
                     if (Order.Equals(value))
@@ -137,7 +137,7 @@ namespace Cat.Native
                         ((Image) _orderHomeControl.Children[0]).Source = "btn_dingdan_press.png";
                         ((Label) _orderHomeControl.Children[1]).TextColor =
                             Color.FromHex(_checkTextColor);
-                        _orderHomeControl.GestureRecognizers.RemoveAt(0);
+                        if (_orderHomeControl.GestureRecognizers.Count > 0) _orderHomeControl.GestureRecognizers.RemoveAt(0);
                     }
 
                     if (Me.Equals(value))
@@ -145,7 +145,7 @@ namespace Cat.Native
                         ((Image) _meHomeControl.Children[0]).Source = "btn_wdgouwo_press.png";
                         ((Label) _meHomeControl.Children[1]).TextColor =
                             Color.FromHex(_checkTextColor);
-                        _meHomeControl.GestureRecognizers.RemoveAt(0);
+                        if (_meHomeControl.GestureRecognizers.Count > 0) _meHomeControl.GestureRecognizers.RemoveAt(0);
                     }
                 }
 
