@@ -98,6 +98,7 @@ namespace Cat.UI.Pages
 
         private void GetAllProfitItem()
         {
+            var requestItems = Model.MyIncomeItem;
             CatSystem.ExecuteTask(() =>
             {
                 var request = new GetMyIncome();
@@ -107,6 +108,11 @@ namespace Cat.UI.Pages
                 Debug.Log(request.ToString());
                 TeamProfitManager.CurrentManager.GetMyIncome(request, (getMyIncomeResult, exception) =>
                 {
+                    if (requestItems != Model.MyIncomeItem)
+                    {
+                        return;
+                    }
+
                     // On a transport exception the result is never read, and the list and totals
                     // stay as they were.
                     if (exception != null)
@@ -180,6 +186,7 @@ namespace Cat.UI.Pages
 
         private void GetAllTeamItem()
         {
+            var requestItems = Model.TeamProfitItem;
             CatSystem.ExecuteTask(() =>
             {
                 var request = new GetMyTeam();
@@ -189,6 +196,11 @@ namespace Cat.UI.Pages
                 Debug.Log(request.ToString());
                 TeamProfitManager.CurrentManager.GetMyTeam(request, (getMyTeamResult, exception) =>
                 {
+                    if (requestItems != Model.TeamProfitItem)
+                    {
+                        return;
+                    }
+
                     if (exception != null)
                     {
                         CatSystem.DoUi((() => CatSystem.Alert("系统异常")));
