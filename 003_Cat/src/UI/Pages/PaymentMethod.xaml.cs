@@ -378,6 +378,16 @@ namespace Cat.UI.Pages
                 request.skey = Model.Password;
                 OrderManager.CurrentManager.InsertImgUrl(request, (insertImgUrlResult, exception) =>
                 {
+                    if (exception != null)
+                    {
+                        Model.SubmissionButText = "提交";
+                        Model.SubmissionButIsEnabled = true;
+                        CatSystem.DoUi(() =>
+                        {
+                            CatSystem.Alert("系统异常");
+                        });
+                        return;
+                    }
                     Debug.Log(insertImgUrlResult.ToString());
                     if (insertImgUrlResult.successful)
                     {
@@ -423,6 +433,16 @@ namespace Cat.UI.Pages
                                     MemberManager.CurrentManager.BindingMemberCashOutInfo(bindingRequest,
                                         (bindingMemberCashOutInfoResult, exception1) =>
                                         {
+                                            if (exception1 != null)
+                                            {
+                                                Model.SubmissionButText = "确定";
+                                                Model.SubmissionButIsEnabled = true;
+                                                CatSystem.DoUi(() =>
+                                                {
+                                                    CatSystem.Alert("系统异常");
+                                                });
+                                                return;
+                                            }
                                             if (bindingMemberCashOutInfoResult.successful)
                                             {
                                                 CatSystem.DoUi(() =>
