@@ -400,8 +400,8 @@ namespace Cat.UI.Pages.login
             LoginModel model = this.BindingContext as LoginModel;
             // With a blank phone field, account and password come from Username and
             // loginPasswordEntry, otherwise from PhoneNums and Password.
-            string account = PhoneNums.Text.Trim() == "" ? Username.Text : PhoneNums.Text;
-            string password= PhoneNums.Text.Trim() == "" ?loginPasswordEntry.Text:Password.Text;
+            string account = string.IsNullOrWhiteSpace(PhoneNums.Text) ? Username.Text : PhoneNums.Text;
+            string password= string.IsNullOrWhiteSpace(PhoneNums.Text) ?loginPasswordEntry.Text:Password.Text;
             await model.LoginTask(account, password, LoginType);
         }
 
