@@ -77,11 +77,20 @@ namespace Cat.Tests.Jobs
             Phone.Tap("秒>");
             Thread.Sleep(500);
             Assert.Equal(1, sent);
-            Phone.Type("请输入验证码", Server.LastSmsCode(MyPhone));
+            Phone.Type("请输入验证码", "1");
             Phone.Type("请输入昵称", MyNick);
             Phone.Type("请输入登录密码", "123456");
             Phone.Type("请确认登录密码", "123456");
             Phone.Tap("checkbox");
+            Phone.Tap("<注册>");
+            See("验证码错误");
+            // The next attempt stops at another field: the code's message goes.
+            Phone.Type("请输入验证码", Server.LastSmsCode(MyPhone));
+            Phone.Type("请确认登录密码", "1234567");
+            Phone.Tap("<注册>");
+            See("2次输入密码不一致");
+            Assert.DoesNotContain("验证码错误", Phone.Screen());
+            Phone.Type("请确认登录密码", "123456");
             Phone.Tap("<注册>");
 
             Phone.WaitFor(OnHome, AppFixture.Wait);
@@ -103,6 +112,16 @@ namespace Cat.Tests.Jobs
             Server.Handlers.Handle(Server.Handlers.Connections.Single(), new LoginOut().exportJSONObject());
             Phone.Run(() => App.CurrentApp.SetNavPage("login"));
             See("请输入手机号码");
+            // Saved credentials the server refuses: the login button stops counting down.
+            MemberRec me;
+            lock (Server.State) me = Server.State.Members.Single(m => m.PhoneNum == MyPhone);
+            me.Password = "654321";
+            Phone.Run(() => Login.CurrentPage.GetNewestVersion());
+            See("手机号码或密码不正确");
+            while (StandIn.Handset.Dialogs.Count > 0) Phone.Tap(1);
+            Thread.Sleep(1500);
+            Assert.Contains("<登录>", Phone.Screen());
+            me.Password = "123456";
             Phone.Run(() => Login.CurrentPage.GetNewestVersion());
             Phone.WaitFor(OnHome, AppFixture.Wait);
             Assert.Equal(MyPhone, LoggedIn()?.PhoneNum);

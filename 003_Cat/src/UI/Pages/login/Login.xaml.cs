@@ -123,6 +123,16 @@ namespace Cat.UI.Pages.login
          }
       }
 
+      private void StopAutoLoginCountDown( )
+      {
+         if ( _stopCountDown != null )
+         {
+            _stopCountDown( );
+            _stopCountDown = null;
+            Model.BtnLoginText = "登录";
+         }
+      }
+
 
       public void GetNewestVersion( )
       {
@@ -256,6 +266,7 @@ namespace Cat.UI.Pages.login
       {
 
          Model.PhoneNumsErrorMsg = "";
+         Model.VerificationCodeErrorMsg = "";
          Model.NickNameErrorMsg = "";
          Model.TransactionPasswordErrorMsg = "";
          Model.LoginPasswordErrorMsg = "";
@@ -464,6 +475,7 @@ namespace Cat.UI.Pages.login
                {
                   Model.BtnLoginIsEnabled = false;
                   Debug.Log( " ----> " + exception.Message );
+                  StopAutoLoginCountDown( );
                   CatSystem.DoUi( delegate
                   {
                      CatSystem.Alert( "系统异常" );
@@ -476,6 +488,7 @@ namespace Cat.UI.Pages.login
                if ( "手机号码不正确！".Equals( loginMemberInfoResult.failMsg ) || "密码不正确!".Equals( loginMemberInfoResult.failMsg ) || "该号码未注册!".Equals( loginMemberInfoResult.failMsg ) )
                {
                   Model.BtnLoginIsEnabled = false;
+                  StopAutoLoginCountDown( );
                   CatSystem.DoUi( delegate
                   {
                      CatSystem.Alert( "手机号码或密码不正确" );
@@ -524,6 +537,7 @@ namespace Cat.UI.Pages.login
                   return;
                }
                Model.BtnLoginIsEnabled = false;
+               StopAutoLoginCountDown( );
                CatSystem.DoUi( delegate
                {
                   CatSystem.Alert( loginMemberInfoResult.failMsg );
@@ -531,6 +545,7 @@ namespace Cat.UI.Pages.login
             }, new TimeOut( CatNet.DefaultTimeOut, delegate
             {
                Model.BtnLoginIsEnabled = false;
+               StopAutoLoginCountDown( );
                CatSystem.DoUi( delegate
                {
                   CatSystem.Alert( "登录会员超时，网络异常" );
