@@ -86,7 +86,11 @@ namespace Cat.UI.Pages.market
                 //处理异常
                 if (exception != null)
                 {
-                    // On a transport error the previous list stays bound and no message is shown.
+                    // On a transport error the previous list stays bound and a message is shown.
+                    CatSystem.DoUi(() =>
+                    {
+                        CatSystem.Alert("获取集市数据失败，请稍后重试", () => { });
+                    });
                     return;
                 }
 
@@ -123,9 +127,23 @@ namespace Cat.UI.Pages.market
                         };
                         dataList.Add(pageRecord);
                     }
-                    Model.DataRecordList = dataList;
+                    CatSystem.DoUi(() =>
+                    {
+                        Model.DataRecordList = dataList;
+                    });
+                }
+                else
+                {
+                    CatSystem.DoUi(() =>
+                    {
+                        CatSystem.Alert(result.failMsg, () => { });
+                    });
                 }
             },new TimeOut(CatNet.DefaultTimeOut, () => { 
+                CatSystem.DoUi(() =>
+                {
+                    CatSystem.Alert("获取集市数据失败，请稍后重试", () => { });
+                });
             }));
         }
 
