@@ -108,8 +108,8 @@ namespace Cat.UI.Pages.me
                 });
                 return;
             }
-            // Nicknames longer than 40 characters are rejected before the Chinese-only check runs.
-            if (Model.NickName.Length > 40)
+            // Nicknames longer than 20 characters are rejected before the Chinese-only check runs.
+            if (Model.NickName.Length > 20)
             {
                 CatSystem.Alert("推荐人昵称不能超过20个汉字", delegate
                 {
