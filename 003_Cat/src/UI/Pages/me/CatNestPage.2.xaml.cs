@@ -18,7 +18,7 @@ namespace Cat.UI.Pages.me
             activateAccount.requestId = CatNet.NewNextRequestId;
             MemberCatProfitManager.CurrentManager.ActivateAccount(activateAccount, delegate (_protocol.app.member.ActivateAccountResult activateAccountResult, Exception exception)
             {
-                Debug.Log(activateAccountResult.ToString());
+                if (activateAccountResult != null) Debug.Log(activateAccountResult.ToString());
                 if (exception != null)
                 {
                     CatSystem.DoUi(delegate
@@ -62,7 +62,7 @@ namespace Cat.UI.Pages.me
         /// </summary>
         private void OnActivateAccountResult(_protocol.app.member.ActivateAccountResult activateAccountResult, Exception exception)
         {
-            Debug.Log(activateAccountResult.ToString());
+            if (activateAccountResult != null) Debug.Log(activateAccountResult.ToString());
             if (exception != null)
             {
                 CatSystem.DoUi(delegate
