@@ -80,6 +80,7 @@ namespace Cat.UI.Pages.me
 
                 MemberCatProfitManager.CurrentManager.MemberCatProfit(request, (memberCatProfitResult, exception) =>
                 {
+                    Model.IsRefreshing = false;
                     if (exception != null)
                     {
                         CatSystem.DoUi(() =>
@@ -140,6 +141,7 @@ namespace Cat.UI.Pages.me
 
                     CatSystem.DoUi(() =>
                     {
+                        Model.IsRefreshing = false;
                         CatSystem.Alert("请求我的猫窝超时，网络异常");
                     });
                 }));
@@ -183,7 +185,6 @@ namespace Cat.UI.Pages.me
 
                 MemberCatProfitManager.CurrentManager.ActivateAccount(request, (activateAccountResult, exception) =>
                 {
-                    Debug.Log(activateAccountResult.ToString());
                     if (exception != null)
                     {
                         CatSystem.DoUi(() =>
@@ -192,6 +193,7 @@ namespace Cat.UI.Pages.me
                         });
                         return;
                     }
+                    Debug.Log(activateAccountResult.ToString());
                     if (activateAccountResult.successful)
                     {
                         CatSystem.DoUi(() =>
@@ -223,7 +225,7 @@ namespace Cat.UI.Pages.me
         }
         public void OnReload(object sender, EventArgs e)
         {
-            // Cleared again when a successful load completes.
+            // Cleared again when the load completes, fails or times out.
             Model.IsRefreshing = true;
             InitMyCatInfo();
         }
