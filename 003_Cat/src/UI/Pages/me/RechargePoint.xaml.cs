@@ -169,7 +169,7 @@ namespace Cat.UI.Pages.me
         private void SubmitRecharge(object sender, EventArgs e)
         {
             // The button is disabled first so a double tap cannot create two orders. Only the
-            // zero-amount alert enables it again. The order paths leave it off until OnAppearing
+            // zero-amount alert and a request exception enable it again. The other order paths leave it off until OnAppearing
             // runs.
             Model.ButtomIsEnabled = false;
             // Zero means nothing is selected, because OnAppearing resets the amount to 0.
@@ -186,7 +186,11 @@ namespace Cat.UI.Pages.me
                         arg.meoney = Model.RechargeAmount;
                         OrderManager.CurrentManager.InsertSmallMoneyOrder(arg, (insertSmallMoneyOrderResult, exception) =>
                         {
-                            if (insertSmallMoneyOrderResult.successful)
+                            if (exception != null)
+                            {
+                                CatSystem.DoUi(() => CatSystem.Alert("系统异常", () => Model.ButtomIsEnabled = true));
+                            }
+                            else if (insertSmallMoneyOrderResult.successful)
                             {
                                 Debug.Log(insertSmallMoneyOrderResult.ToString());
                                 //充值积分订单成功 转向新的页面
