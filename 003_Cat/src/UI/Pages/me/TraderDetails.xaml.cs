@@ -103,26 +103,32 @@ namespace Cat.UI.Pages.me
                             }
 
                             // The whole collection is replaced, not appended to.
-                            Model.DataRecordList = items;
-                            // When nums fits inside the current window there is nothing left to
-                            // load, so the footer taps become no-ops.
-                            if (getMyOrderDetailsResult.nums <= limitLength)
+                            CatSystem.DoUi(() =>
                             {
-                                isLoad = false;
-                                Model.LoadMoreText = "已经到底啦!";
-                            }
-                            else
-                            {
-                                isLoad = true;
-                                Model.LoadMoreText = "加载更多";
-                            }
+                                Model.DataRecordList = items;
+                                // When nums fits inside the current window there is nothing left to
+                                // load, so the footer taps become no-ops.
+                                if (getMyOrderDetailsResult.nums <= limitLength)
+                                {
+                                    isLoad = false;
+                                    Model.LoadMoreText = "已经到底啦!";
+                                }
+                                else
+                                {
+                                    isLoad = true;
+                                    Model.LoadMoreText = "加载更多";
+                                }
+                            });
                         }
                         else
                         {
-                            Model.DataRecordList =
-                                new System.Collections.ObjectModel.ObservableCollection<PageItem>();
-                            Model.LoadMoreText = "暂无数据";
-                            isLoad = false;
+                            CatSystem.DoUi(() =>
+                            {
+                                Model.DataRecordList =
+                                    new System.Collections.ObjectModel.ObservableCollection<PageItem>();
+                                Model.LoadMoreText = "暂无数据";
+                                isLoad = false;
+                            });
                         }
                     }, new TimeOut(5, () => CatSystem.DoUi(() =>
                     {
