@@ -106,6 +106,8 @@ namespace Cat.UI.Pages.order
                                 }
                                 Adopts.Add(adopt);
                             }
+                            CatSystem.DoUi(() =>
+                            {
                             Model.Adopts = Adopts;
                             // When nums is no larger than the window just requested, everything
                             // has been shown, so the footer stops offering more.
@@ -119,12 +121,16 @@ namespace Cat.UI.Pages.order
                                 isLoad = true;
                                 Model.LoadMoreText = "加载更多";
                             }
+                            });
                         }
                         else
                         {
+                            CatSystem.DoUi(() =>
+                            {
                             Model.Adopts = new ObservableCollection<Adopt>();
                             Model.LoadMoreText = "暂无数据";
                             isLoad = false;
+                            });
                         }
                     },
                     new TimeOut(CatNet.DefaultTimeOut, () =>
