@@ -150,6 +150,7 @@ namespace Cat.UI.Pages.order
                             }
                         }
                         // 获取图片
+                        if (getDetailsByOrderIdResult.type != 2 || Model.Status == 3)
                         _httpClient.GetUrlAsString(getDetailsByOrderIdResult.web_path ,
 
                             imgData => {
@@ -225,7 +226,7 @@ namespace Cat.UI.Pages.order
         public void ToSellerConfirm(SellerConfirm sellerConfirm)
         {
             // Disabled to stop a second submission while this request runs. They are re-enabled
-            // here only after the missing-id alert.
+            // here when the id is missing or the request fails, is refused or times out.
             Model.ButtomIsEnabled = false;
             CatSystem.ExecuteTask(() =>
             {
@@ -249,6 +250,7 @@ namespace Cat.UI.Pages.order
                     {
                         CatSystem.DoUi(() =>
                         {
+                            Model.ButtomIsEnabled = true;
                             CatSystem.Alert(exception.ToString());
                         });
                         return;
@@ -257,6 +259,7 @@ namespace Cat.UI.Pages.order
                     {
                         CatSystem.DoUi(() =>
                         {
+                            Model.ButtomIsEnabled = true;
                             CatSystem.Alert(getDetailsByOrderIdResult.failMsg);
                         });
                         return;
@@ -274,6 +277,7 @@ namespace Cat.UI.Pages.order
                  {
                      CatSystem.DoUi(() =>
                      {
+                         Model.ButtomIsEnabled = true;
                          CatSystem.Alert("获取我的猫超时，网络异常");
                      });
                  }));
