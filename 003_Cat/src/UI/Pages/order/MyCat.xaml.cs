@@ -93,6 +93,8 @@ namespace Cat.UI.Pages.order
                             cats.Add(catItem);
                         }
 
+                        CatSystem.DoUi(() =>
+                        {
                         Model.CatList = cats;
                         // When the reported total fits in the requested length, everything is
                         // already shown and further taps do nothing.
@@ -106,13 +108,17 @@ namespace Cat.UI.Pages.order
                             isLoad = true;
                             Model.LoadMoreText = "加载更多";
                         }
+                        });
                     }
                     else
                     {
                         // An empty or null result clears any previously shown list.
-                        Model.CatList = new ObservableCollection<Cat>();
-                        Model.LoadMoreText = "暂无数据";
-                        isLoad = false;
+                        CatSystem.DoUi(() =>
+                        {
+                            Model.CatList = new ObservableCollection<Cat>();
+                            Model.LoadMoreText = "暂无数据";
+                            isLoad = false;
+                        });
                     }
 
 
