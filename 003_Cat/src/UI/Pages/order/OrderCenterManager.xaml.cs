@@ -122,6 +122,8 @@ namespace Cat.UI.Pages.order{
 
                     if (getOrderResult.successful)
                     {
+                        CatSystem.DoUi(() =>
+                        {
                         //累计收益
                         Model.TxtIncomeHaveCatAmount = getOrderResult.profitNum;
                         // Server amounts are divided by 100 before display, so 25000 shows as 250.
@@ -279,6 +281,7 @@ namespace Cat.UI.Pages.order{
                                 isNeedToPayDetail = false;
                             });
                         }
+                        });
                     }
                     else
                     {
