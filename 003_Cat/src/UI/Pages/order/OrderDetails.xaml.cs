@@ -189,7 +189,7 @@ namespace Cat.UI.Pages.order
                         // payment-code fields and downloads its image. Later entries of the same
                         // kind overwrite earlier ones, and the code image always lands in the same
                         // file.
-                        for (int i = 0; i < getDetailsByOrderIdResult.membersCashOutInfos.Count; i++)
+                        for (int i = 0; getDetailsByOrderIdResult.membersCashOutInfos != null && i < getDetailsByOrderIdResult.membersCashOutInfos.Count; i++)
                         {
                             if (getDetailsByOrderIdResult.membersCashOutInfos[i].type == 1)
                             {
@@ -216,10 +216,10 @@ namespace Cat.UI.Pages.order
                                 });
  
                             }
+                        }
 
-                            // This block sits inside the loop, so it runs once per cash-out entry.
-                            // With no entries, the remarks, the screenshot echo and the confirm
-                            // buttons stay as OnAppearing left them.
+                            // This block runs once, after all cash-out entries have been read,
+                            // whether there are none, one or several.
                             if (getDetailsByOrderIdResult != null)
                             {
                                 var img = CatSystem.GetAbsolutePath("EchoPaymentScreenshot.jpg");
@@ -285,7 +285,6 @@ namespace Cat.UI.Pages.order
                                 }
                                 Model.Remarks = getDetailsByOrderIdResult.memberRemark;
                             }
-                        }
                         return;
                     }
                     CatSystem.DoUi(() =>
@@ -364,6 +363,13 @@ namespace Cat.UI.Pages.order
                     // failure and timeout path restores the button text and re-enables the button.
                     OrderManager.CurrentManager.InsertImgUrl(insertImgUrl, (insertImgUrlResult, exception) =>
                     {
+                        if (exception != null || insertImgUrlResult == null)
+                        {
+                            Model.BtnSubmissionText = "提交";
+                            Model.SubmissionButIsEnabled = true;
+                            CatSystem.DoUi(() => { CatSystem.Alert("系统异常"); });
+                            return;
+                        }
                         Debug.Log(insertImgUrlResult.ToString());
                         if (insertImgUrlResult.successful)
                         {
@@ -389,6 +395,13 @@ namespace Cat.UI.Pages.order
                                     Debug.Log(uploadPayImg.ToString());
                                     OrderManager.CurrentManager.UploadPayImg(uploadPayImg, (uploadPayImgResult, exception1) =>
                                     {
+                                        if (exception1 != null || uploadPayImgResult == null)
+                                        {
+                                            Model.BtnSubmissionText = "提交";
+                                            Model.SubmissionButIsEnabled = true;
+                                            CatSystem.DoUi(() => { CatSystem.Alert("系统异常"); });
+                                            return;
+                                        }
                                         if (uploadPayImgResult.successful)
                                         {
                                             CatSystem.DoUi(() =>
