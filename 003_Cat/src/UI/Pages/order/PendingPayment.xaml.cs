@@ -242,7 +242,7 @@ namespace Cat.UI.Pages.order
                             // treated as a payment QR code. With several of one kind, the last
                             // bank entry wins. All QR downloads write the same file, so the last
                             // one to finish is the one shown.
-                            for (int i = 0; i < getDetailsByOrderIdResult.membersCashOutInfos.Count; i++)
+                            for (int i = 0; getDetailsByOrderIdResult.membersCashOutInfos != null && i < getDetailsByOrderIdResult.membersCashOutInfos.Count; i++)
                             {
                                 //--1为银行卡
                                 if (getDetailsByOrderIdResult.membersCashOutInfos[i].type==1)
@@ -340,6 +340,14 @@ namespace Cat.UI.Pages.order
                 OrderManager.CurrentManager.InsertImgUrl(insertImgUrl, (insertImgUrlResult, exception) => {
                     // Every failure and timeout path below restores the "提交" label and re-enables
                     // the button so the buyer can retry.
+                    if (exception != null)
+                    {
+                        Debug.Log(" ----> " + exception.Message);
+                        Model.OnClickedPendingPaymentSubmissionText = "提交";
+                        Model.OnClickedPendingPaymentSubmissionIsEnabled = true;
+                        CatSystem.DoUi(() => { CatSystem.Alert("请求失败"); });
+                        return;
+                    }
                     if (insertImgUrlResult.successful)
                     {
                         //获取上传图片接口地址
@@ -364,6 +372,14 @@ namespace Cat.UI.Pages.order
                                 uploadPayImg.memberRemark = Model.Remarks;//备注
                                 Debug.Log(uploadPayImg+"");
                                 OrderManager.CurrentManager.UploadPayImg(uploadPayImg, (uploadPayImgResult, exception1) => {
+                                    if (exception1 != null)
+                                    {
+                                        Debug.Log(" ----> " + exception1.Message);
+                                        Model.OnClickedPendingPaymentSubmissionText = "提交";
+                                        Model.OnClickedPendingPaymentSubmissionIsEnabled = true;
+                                        CatSystem.DoUi(() => { CatSystem.Alert("请求失败"); });
+                                        return;
+                                    }
                                     if (uploadPayImgResult.successful)
                                     {
                                         //成功后执行的操作点
