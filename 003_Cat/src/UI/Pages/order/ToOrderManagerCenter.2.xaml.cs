@@ -66,7 +66,7 @@ namespace Cat.UI.Pages.order
                 // beside the last two detail rows.
                 Grid.SetRow(completeButton, 5);
                 Grid.SetRowSpan(completeButton, 2);
-                Grid.SetColumn(completeButton, 2);
+                Grid.SetColumn(completeButton, 1);
                 Grid.SetColumnSpan(completeButton, 1);
 
                 // The state and group names must be exactly "Normal", "Pressed" and "CommonStates"
