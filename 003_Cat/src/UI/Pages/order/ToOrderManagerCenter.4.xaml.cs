@@ -96,7 +96,7 @@ namespace Cat.UI.Pages.order
             // The button covers rows 5 and 6, beside the extra-coin and adoption-time rows.
             Grid.SetRow(payButton, 5);
             Grid.SetRowSpan(payButton, 2);
-            Grid.SetColumn(payButton, 2);
+            Grid.SetColumn(payButton, 1);
             Grid.SetColumnSpan(payButton, 1);
 
             // The state and group names must be exactly "Normal", "Pressed" and "CommonStates" to
