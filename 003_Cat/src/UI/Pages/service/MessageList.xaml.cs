@@ -60,6 +60,7 @@ namespace Cat.UI.Pages.service
         public void GetMessageList()
         {
             
+            var requestItems = Model.MessagePageItems;
             CatSystem.ExecuteTask(() => {
                 _protocol.app.systemNotice.GetAppSystemNotice getAppSystemNotice = new _protocol.app.systemNotice.GetAppSystemNotice();
                 getAppSystemNotice.requestId = CatNet.NewNextRequestId;
@@ -77,6 +78,11 @@ namespace Cat.UI.Pages.service
                     Debug.Log(getAppSystemNoticeResult.ToString());
                     if (getAppSystemNoticeResult.successful)
                     {
+                        CatSystem.DoUi(() => {
+                        if (Model.MessagePageItems != requestItems)
+                        {
+                            return;
+                        }
                         if (getAppSystemNoticeResult != null && getAppSystemNoticeResult.systemNoticeList != null)
                         {
                             var messagePageItems = Model.MessagePageItems;
@@ -105,6 +111,7 @@ namespace Cat.UI.Pages.service
                         {
                             Model.LoadMoreText = "暂无数据";
                         }
+                        });
                     }
                     else
                     {
