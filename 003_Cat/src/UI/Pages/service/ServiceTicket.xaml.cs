@@ -79,11 +79,12 @@ namespace Cat.UI.Pages.service {
         private List<TicketPageItem> GetAllPageItem() {
             // Twenty sample tickets, each given a random replied or unreplied status.
             List<TicketPageItem> allPage = new List<TicketPageItem>();
+            var random = new System.Random();
             for(int i = 0; i < 20; i++) {
                 TicketPageItem ticket = new TicketPageItem();
                 ticket.Title = "我的工单"+i;
                 ticket.DateTime = "2019-12-01";
-                if (new System.Random().Next(2) == 1) {
+                if (random.Next(2) == 1) {
                     ticket.StatusString = "已回复";
                     ticket.StatusColor = "Green";
                 } else {
@@ -115,7 +116,9 @@ namespace Cat.UI.Pages.service {
                             var path = Lib.CatSystem.GetAbsolutePath("ServiceTicketModelImg1");
                             System.IO.File.WriteAllBytes(path,bytes);
                             // Photo.Source binds one-way to UpdateImgUri, so setting the path
-                            // displays the scaled picture.
+                            // displays the scaled picture. Clearing it first makes a repeat of
+                            // the same path still raise a change.
+                            Model.UpdateImgUri = null;
                             Model.UpdateImgUri = path;
                         });
                     });
