@@ -46,11 +46,9 @@ namespace Cat.UI.Pages.test
                 byte[] bs = PasswordDevice.DecryptBase64StrToBytes(stream,key);
                 Debug.Log(" ---> " + bs.Length.ToString());
 
-                var stream1 = new MemoryInputStream(bs);
-
-                // ImageSource calls this factory to read the image, and every call returns the
-                // same stream.
-                ImageShow1.Source = ImageSource.FromStream(() => stream1);
+                // ImageSource calls this factory to read the image, and every call returns a
+                // new stream.
+                ImageShow1.Source = ImageSource.FromStream(() => new MemoryInputStream(bs));
 
             });
             
