@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 using Cat.Lib;
 using Cat.Lib.http;
@@ -47,7 +48,7 @@ namespace Cat.UI.Pages.test
                 if(stream != null)
                 {
                     Debug.Log("已选择一张图片" + " ---> " + imageData?.Length);
-                    Photo.Source = ImageSource.FromStream(() => stream);
+                    Photo.Source = ImageSource.FromStream(ReplayableStream(stream));
                     CatSystem.Alert("已选择一张图片" + password + " ---> " + imageData?.Length);
 
                     PasswordDevice.EncryptBytesToBase64Str(new byte[3], "sss");
@@ -57,7 +58,7 @@ namespace Cat.UI.Pages.test
                     CatSystem.PhotoDecode(imageData,password, (stream1) =>
                     {
                         Debug.Log(" -------------------------->>>>>读取成功 ");
-                        Phssssss.Source = ImageSource.FromStream(() => stream1);
+                        Phssssss.Source = ImageSource.FromStream(ReplayableStream(stream1));
                     });
 
                 }
@@ -68,6 +69,17 @@ namespace Cat.UI.Pages.test
                 }
                 button.IsEnabled = true;
             });
+        }
+
+        private static Func<Stream> ReplayableStream(Stream source)
+        {
+            byte[] bytes;
+            using (var copy = new MemoryStream())
+            {
+                source.CopyTo(copy);
+                bytes = copy.ToArray();
+            }
+            return () => new MemoryStream(bytes);
         }
     }
 }
