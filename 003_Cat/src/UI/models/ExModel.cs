@@ -79,10 +79,8 @@ namespace Cat.UI.models
                 exRequest.requestId = CatNet.NewNextRequestId;
             }
 
-            // One timer field per request kind. Starting a new request cancels the timer of any
-            // earlier one of the same kind.
-            _exRequestTimeOut?.Cancel();
             _exRequestTimeOut = null;
+            TimeOut requestTimeOut = null;
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveExResult = jObject =>
             {
                 ExResult protocol = new ExResult();
@@ -90,7 +88,7 @@ namespace Cat.UI.models
                 // the listener in place. Only the matching reply returns MatchRemove.
                 if (protocol.load(jObject) && protocol.requestId == exRequest.requestId)
                 {
-                    _exRequestTimeOut?.Cancel();
+                    requestTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(protocol, null);
@@ -112,7 +110,7 @@ namespace Cat.UI.models
             // arrives.
             if (timeOut != null)
             {
-                _exRequestTimeOut = new TimeOut(timeOut.Time, () =>
+                _exRequestTimeOut = requestTimeOut = new TimeOut(timeOut.Time, () =>
                 {
                     // The listener is removed before the caller's timeout callback runs, so a late
                     // reply is ignored.
@@ -182,15 +180,14 @@ namespace Cat.UI.models
                 forgetPassword.requestId = CatNet.NewNextRequestId;
             }
 
-            // Cancels the timer of any earlier forgotten-password request still pending.
-            _forgetPasswordTimeOut?.Cancel();
             _forgetPasswordTimeOut = null;
+            TimeOut requestTimeOut = null;
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveForgetPasswordResult = jObject =>
             {
                 ForgetPasswordResult protocol = new ForgetPasswordResult();
                 if (protocol.load(jObject) && protocol.requestId == forgetPassword.requestId)
                 {
-                    _forgetPasswordTimeOut?.Cancel();
+                    requestTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(protocol, null);
@@ -207,7 +204,7 @@ namespace Cat.UI.models
 
             if (timeOut != null)
             {
-                _forgetPasswordTimeOut = new TimeOut(timeOut.Time, () =>
+                _forgetPasswordTimeOut = requestTimeOut = new TimeOut(timeOut.Time, () =>
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveForgetPasswordResult);
                     timeOut.Callback?.Invoke();
@@ -275,15 +272,14 @@ namespace Cat.UI.models
                 getDetailsById.requestId = CatNet.NewNextRequestId;
             }
 
-            // Cancels the timer of any earlier details request still pending.
-            _getDetailsByIdTimeOut?.Cancel();
             _getDetailsByIdTimeOut = null;
+            TimeOut requestTimeOut = null;
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetDetailsByIdResult = jObject =>
             {
                 GetDetailsByIdResult protocol = new GetDetailsByIdResult();
                 if (protocol.load(jObject) && protocol.requestId == getDetailsById.requestId)
                 {
-                    _getDetailsByIdTimeOut?.Cancel();
+                    requestTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(protocol, null);
@@ -300,7 +296,7 @@ namespace Cat.UI.models
 
             if (timeOut != null)
             {
-                _getDetailsByIdTimeOut = new TimeOut(timeOut.Time, () =>
+                _getDetailsByIdTimeOut = requestTimeOut = new TimeOut(timeOut.Time, () =>
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveGetDetailsByIdResult);
                     timeOut.Callback?.Invoke();
