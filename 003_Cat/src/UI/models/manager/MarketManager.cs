@@ -83,7 +83,7 @@ namespace Cat.UI.models.manager
             // Uses CatNet.DefaultTimeOut. When it expires, the listener is dropped and only a log
             // line is written; callBack is not called.
             GetCatMarket(getCatMarket, callBack, new TimeOut(CatNet.DefaultTimeOut, () => { Debug.Log($"发送{getCatMarket}\n超时！"); }));
-        }TimeOut _getCatMarketTimeOut;
+        }TimeOut _getCatMarketTimeOut; DynamicPasswordNetClient.ReceiveJsonDelegate _receiveGetCatMarketResult;
         /// <summary>
         /// 领养柜市场列表
         /// </summary>
@@ -115,8 +115,9 @@ namespace Cat.UI.models.manager
             if (IsStringNull(getCatMarket.requestId)) { getCatMarket.requestId = CatNet.NewNextRequestId; }
 
             // Only one timeout per request kind is tracked. The previous one is cancelled here,
-            // but its listener stays registered until its own reply arrives.
+            // and its listener is removed, so a late reply to it is ignored.
             _getCatMarketTimeOut?.Cancel(); _getCatMarketTimeOut = null;
+            if (_receiveGetCatMarketResult != null) { CatNet.Current.OnReceiveJson.Remove(_receiveGetCatMarketResult); _receiveGetCatMarketResult = null; }
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetCatMarketResult = (DorvaLiaJObject jObject) =>
             {
@@ -134,6 +135,7 @@ namespace Cat.UI.models.manager
                 return NetEventDelegateReturnB.NotMatch;
             };
             // The listener is added before Send so that a fast reply cannot arrive unheard.
+            _receiveGetCatMarketResult = receiveGetCatMarketResult;
             CatNet.Current.OnReceiveJson.Add(receiveGetCatMarketResult);
             // With a null timeOut the listener waits without any limit.
             if (timeOut != null)
@@ -339,14 +341,15 @@ namespace Cat.UI.models.manager
             // one-shot listener matches by id, and the listener is added before sending.
             if (IsStringNull(insertAdoptOrder.requestId)) { insertAdoptOrder.requestId = CatNet.NewNextRequestId; }
 
-            _insertAdoptOrderTimeOut?.Cancel(); _insertAdoptOrderTimeOut = null;
+            _insertAdoptOrderTimeOut = null;
+            TimeOut insertAdoptOrderTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveInsertAdoptOrderResult = (DorvaLiaJObject jObject) =>
             {
                 InsertAdoptOrderResult insertAdoptOrderResult = new InsertAdoptOrderResult();
                 if (insertAdoptOrderResult.load(jObject) && insertAdoptOrderResult.requestId == insertAdoptOrder.requestId)
                 {
-                    _insertAdoptOrderTimeOut?.Cancel();
+                    insertAdoptOrderTimeOut?.Cancel();
                     try { callBack?.Invoke(insertAdoptOrderResult, null); } catch (System.Exception exception) { callBack?.Invoke(null, exception); }
                     return NetEventDelegateReturnB.MatchRemove;
                 }
@@ -355,7 +358,7 @@ namespace Cat.UI.models.manager
             CatNet.Current.OnReceiveJson.Add(receiveInsertAdoptOrderResult);
             if (timeOut != null)
             {
-                _insertAdoptOrderTimeOut = new TimeOut(timeOut.Time, () =>
+                _insertAdoptOrderTimeOut = insertAdoptOrderTimeOut = new TimeOut(timeOut.Time, () =>
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveInsertAdoptOrderResult);
                     timeOut.Callback?.Invoke();
@@ -424,14 +427,15 @@ namespace Cat.UI.models.manager
             // does not cancel an adoption or market-list timeout.
             if (IsStringNull(insertSubscribeOrder.requestId)) { insertSubscribeOrder.requestId = CatNet.NewNextRequestId; }
 
-            _insertSubscribeOrderTimeOut?.Cancel(); _insertSubscribeOrderTimeOut = null;
+            _insertSubscribeOrderTimeOut = null;
+            TimeOut insertSubscribeOrderTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveInsertSubscribeOrderResult = (DorvaLiaJObject jObject) =>
             {
                 InsertSubscribeOrderResult insertSubscribeOrderResult = new InsertSubscribeOrderResult();
                 if (insertSubscribeOrderResult.load(jObject) && insertSubscribeOrderResult.requestId == insertSubscribeOrder.requestId)
                 {
-                    _insertSubscribeOrderTimeOut?.Cancel();
+                    insertSubscribeOrderTimeOut?.Cancel();
                     try { callBack?.Invoke(insertSubscribeOrderResult, null); } catch (System.Exception exception) { callBack?.Invoke(null, exception); }
                     return NetEventDelegateReturnB.MatchRemove;
                 }
@@ -440,7 +444,7 @@ namespace Cat.UI.models.manager
             CatNet.Current.OnReceiveJson.Add(receiveInsertSubscribeOrderResult);
             if (timeOut != null)
             {
-                _insertSubscribeOrderTimeOut = new TimeOut(timeOut.Time, () =>
+                _insertSubscribeOrderTimeOut = insertSubscribeOrderTimeOut = new TimeOut(timeOut.Time, () =>
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveInsertSubscribeOrderResult);
                     timeOut.Callback?.Invoke();
