@@ -98,10 +98,9 @@ namespace Cat.UI.models.manager
             {
                 memberCatProfit.requestId = CatNet.NewNextRequestId;
             }
-            // Only one timer per request kind is held. A second call before the first finishes
-            // stops the first call's timer, so the first handler is then removed only by a
-            // matching reply.
-            _memberCatProfitTimeOut?.Cancel();
+            // Each call holds its own timer. A second call before the first finishes leaves the
+            // first call's timer running, so the first handler is still removed on expiry.
+            TimeOut memberCatProfitTimeOut = null;
             _memberCatProfitTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveMemberCatProfitResult = jObject =>
@@ -112,10 +111,8 @@ namespace Cat.UI.models.manager
                 // reply.
                 if (memberCatProfitResult.load(jObject) && memberCatProfitResult.requestId == memberCatProfit.requestId)
                 {
-                    // The field is read when the reply arrives. This stops the timer of the latest
-                    // call of this kind, which is not necessarily the call that created this
-                    // handler.
-                    _memberCatProfitTimeOut?.Cancel();
+                    // This stops the timer of the call that created this handler.
+                    memberCatProfitTimeOut?.Cancel();
                     // If callBack throws, it is called a second time with a null result and the
                     // exception. For example, a result-only callback that throws runs again with
                     // null. An exception from the second call is not caught here.
@@ -139,7 +136,7 @@ namespace Cat.UI.models.manager
                 // The caller's TimeOut is never started itself; only its Time and Callback are
                 // used. On expiry the handler is removed first, so a late reply reaches no
                 // callback, and then timeOut.Callback runs. callBack is never called on timeout.
-                _memberCatProfitTimeOut = new TimeOut(timeOut.Time, delegate
+                _memberCatProfitTimeOut = memberCatProfitTimeOut = new TimeOut(timeOut.Time, delegate
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveMemberCatProfitResult);
                     timeOut.Callback?.Invoke();
@@ -206,18 +203,17 @@ namespace Cat.UI.models.manager
             {
                 activateAccount.requestId = CatNet.NewNextRequestId;
             }
-            // A second ActivateAccount call stops the previous call's timer.
-            _activateAccountTimeOut?.Cancel();
+            // A second ActivateAccount call leaves the previous call's timer running.
             _activateAccountTimeOut = null;
+            TimeOut activateAccountTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveActivateAccountResult = jObject =>
             {
                 var activateAccountResult = new ActivateAccountResult();
                 if (activateAccountResult.load(jObject) && activateAccountResult.requestId == activateAccount.requestId )
                 {
-                    // Stops the timer of the latest ActivateAccount call, read from the field when
-                    // the reply arrives.
-                    _activateAccountTimeOut?.Cancel();
+                    // Stops the timer of the ActivateAccount call that created this handler.
+                    activateAccountTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(activateAccountResult, null);
@@ -233,7 +229,7 @@ namespace Cat.UI.models.manager
             CatNet.Current.OnReceiveJson.Add(receiveActivateAccountResult);
             if (timeOut != null)
             {
-                _activateAccountTimeOut = new TimeOut(timeOut.Time, delegate
+                _activateAccountTimeOut = activateAccountTimeOut = new TimeOut(timeOut.Time, delegate
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveActivateAccountResult);
                     timeOut.Callback?.Invoke();
@@ -298,16 +294,16 @@ namespace Cat.UI.models.manager
             {
                 bindingRecommender.requestId = CatNet.NewNextRequestId;
             }
-            // A second BindingRecommender call stops the previous call's timer.
-            _bindingRecommenderTimeOut?.Cancel();
+            // A second BindingRecommender call leaves the previous call's timer running.
             _bindingRecommenderTimeOut = null;
+            TimeOut bindingRecommenderTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveBindingRecommenderResult = jObject =>
             {
                 var bindingRecommenderResult = new BindingRecommenderResult();
                 if (bindingRecommenderResult.load(jObject) && bindingRecommenderResult.requestId == bindingRecommender.requestId )
                 {
-                    _bindingRecommenderTimeOut?.Cancel();
+                    bindingRecommenderTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(bindingRecommenderResult, null);
@@ -325,7 +321,7 @@ namespace Cat.UI.models.manager
             {
                 // On expiry the handler is removed before timeOut.Callback runs, so a later reply
                 // is ignored.
-                _bindingRecommenderTimeOut = new TimeOut(timeOut.Time, delegate
+                _bindingRecommenderTimeOut = bindingRecommenderTimeOut = new TimeOut(timeOut.Time, delegate
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveBindingRecommenderResult);
                     timeOut.Callback?.Invoke();
@@ -390,16 +386,16 @@ namespace Cat.UI.models.manager
             {
                 getRecommender.requestId = CatNet.NewNextRequestId;
             }
-            // A second GetRecommender call stops the previous call's timer.
-            _getRecommenderTimeOut?.Cancel();
+            // A second GetRecommender call leaves the previous call's timer running.
             _getRecommenderTimeOut = null;
+            TimeOut getRecommenderTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetRecommenderResult = jObject =>
             {
                 var getRecommenderResult = new GetRecommenderResult();
                 if (getRecommenderResult.load(jObject) && getRecommenderResult.requestId == getRecommender.requestId )
                 {
-                    _getRecommenderTimeOut?.Cancel();
+                    getRecommenderTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(getRecommenderResult, null);
@@ -415,7 +411,7 @@ namespace Cat.UI.models.manager
             CatNet.Current.OnReceiveJson.Add(receiveGetRecommenderResult);
             if (timeOut != null)
             {
-                _getRecommenderTimeOut = new TimeOut(timeOut.Time, delegate
+                _getRecommenderTimeOut = getRecommenderTimeOut = new TimeOut(timeOut.Time, delegate
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveGetRecommenderResult);
                     timeOut.Callback?.Invoke();
@@ -480,17 +476,17 @@ namespace Cat.UI.models.manager
             {
                 getMyCashOutInfoPage.requestId = CatNet.NewNextRequestId;
             }
-            // Requesting another page before the last reply stops the earlier page's timer. The
-            // earlier handler then stays until its own reply arrives.
-            _getMyCashOutInfoPageTimeOut?.Cancel();
+            // Requesting another page before the last reply leaves the earlier page's timer
+            // running, so the earlier handler is still removed on expiry.
             _getMyCashOutInfoPageTimeOut = null;
+            TimeOut getMyCashOutInfoPageTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetMyCashOutInfoPageResult = jObject =>
             {
                 var getMyCashOutInfoPageResult = new GetMyCashOutInfoPageResult();
                 if (getMyCashOutInfoPageResult.load(jObject) && getMyCashOutInfoPageResult.requestId == getMyCashOutInfoPage.requestId )
                 {
-                    _getMyCashOutInfoPageTimeOut?.Cancel();
+                    getMyCashOutInfoPageTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(getMyCashOutInfoPageResult, null);
@@ -506,7 +502,7 @@ namespace Cat.UI.models.manager
             CatNet.Current.OnReceiveJson.Add(receiveGetMyCashOutInfoPageResult);
             if (timeOut != null)
             {
-                _getMyCashOutInfoPageTimeOut = new TimeOut(timeOut.Time, delegate
+                _getMyCashOutInfoPageTimeOut = getMyCashOutInfoPageTimeOut = new TimeOut(timeOut.Time, delegate
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveGetMyCashOutInfoPageResult);
                     timeOut.Callback?.Invoke();
@@ -571,16 +567,16 @@ namespace Cat.UI.models.manager
             {
                 addCashOut.requestId = CatNet.NewNextRequestId;
             }
-            // A second AddCashOut call stops the previous call's timer.
-            _addCashOutTimeOut?.Cancel();
+            // A second AddCashOut call leaves the previous call's timer running.
             _addCashOutTimeOut = null;
+            TimeOut addCashOutTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveAddCashOutResult = jObject =>
             {
                 var addCashOutResult = new AddCashOutResult();
                 if (addCashOutResult.load(jObject) && addCashOutResult.requestId == addCashOut.requestId)
                 {
-                    _addCashOutTimeOut?.Cancel();
+                    addCashOutTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(addCashOutResult, null);
@@ -596,7 +592,7 @@ namespace Cat.UI.models.manager
             CatNet.Current.OnReceiveJson.Add(receiveAddCashOutResult);
             if (timeOut != null)
             {
-                _addCashOutTimeOut = new TimeOut(timeOut.Time, delegate
+                _addCashOutTimeOut = addCashOutTimeOut = new TimeOut(timeOut.Time, delegate
                 {
                     // The request was already sent when this runs. Only the local handler is
                     // dropped, and a later reply is ignored.
@@ -664,16 +660,16 @@ namespace Cat.UI.models.manager
             {
                 getMyOrderDetails.requestId = CatNet.NewNextRequestId;
             }
-            // A second GetMyOrderDetails call stops the previous call's timer.
-            _getMyOrderDetailsTimeOut?.Cancel();
+            // A second GetMyOrderDetails call leaves the previous call's timer running.
             _getMyOrderDetailsTimeOut = null;
+            TimeOut getMyOrderDetailsTimeOut = null;
 
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetMyOrderDetailsResult = jObject =>
             {
                 var getMyOrderDetailsResult = new GetMyOrderDetailsResult();
                 if (getMyOrderDetailsResult.load(jObject) && getMyOrderDetailsResult.requestId == getMyOrderDetails.requestId)
                 {
-                    _getMyOrderDetailsTimeOut?.Cancel();
+                    getMyOrderDetailsTimeOut?.Cancel();
                     try
                     {
                         callBack?.Invoke(getMyOrderDetailsResult, null);
@@ -689,7 +685,7 @@ namespace Cat.UI.models.manager
             CatNet.Current.OnReceiveJson.Add(receiveGetMyOrderDetailsResult);
             if (timeOut != null)
             {
-                _getMyOrderDetailsTimeOut = new TimeOut(timeOut.Time, delegate
+                _getMyOrderDetailsTimeOut = getMyOrderDetailsTimeOut = new TimeOut(timeOut.Time, delegate
                 {
                     CatNet.Current.OnReceiveJson.Remove(receiveGetMyOrderDetailsResult);
                     timeOut.Callback?.Invoke();
