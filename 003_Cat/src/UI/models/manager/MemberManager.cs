@@ -96,7 +96,7 @@ namespace Cat.UI.models.manager
 
 		Lib.TimeOut _registerMemberInfoTimeOut;
 		/// <summary>
-		/// Core send, in this order: assign requestId, drop the previous timer of this kind,
+		/// Core send, in this order: assign requestId, forget the previous timer of this kind,
 		/// register the reply handler, start a new timer, then send. The passed TimeOut supplies
 		/// only Time and Callback and is never started itself.
 		/// </summary>
@@ -110,10 +110,10 @@ namespace Cat.UI.models.manager
 				registerMemberInfo.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			// Only one timer is tracked per request kind. Sending again before the earlier reply
-			// cancels the earlier timer, and the earlier handler is then removed only when its own
-			// reply arrives.
-			_registerMemberInfoTimeOut?.Cancel(); _registerMemberInfoTimeOut = null;
+			// Each request keeps its own timer. Sending again before the earlier reply leaves the
+			// earlier timer running, so the earlier handler is still removed on expiry.
+			_registerMemberInfoTimeOut = null;
+			Lib.TimeOut registerMemberInfoTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveRegisterMemberInfoResult = jObject =>
 			{
 				var registerMemberInfoResult = new _protocol.app.member.RegisterMemberInfoResult();
@@ -121,7 +121,7 @@ namespace Cat.UI.models.manager
 				// passed on with NotMatch.
 				if (registerMemberInfoResult.load(jObject) && registerMemberInfoResult.requestId == registerMemberInfo.requestId)
 				{
-					_registerMemberInfoTimeOut?.Cancel();
+					registerMemberInfoTimeOut?.Cancel();
 					// An exception thrown by the callback is caught and handed back to the same
 					// callback with a null result, so it does not reach the receive loop.
 					try
@@ -145,7 +145,7 @@ namespace Cat.UI.models.manager
 			{
 				// On expiry the handler is removed first, so a late reply is ignored. The caller's
 				// timeout callback runs after that.
-				_registerMemberInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_registerMemberInfoTimeOut = registerMemberInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveRegisterMemberInfoResult);
 					timeOut.Callback?.Invoke();
@@ -215,13 +215,14 @@ namespace Cat.UI.models.manager
 				loginMemberInfo.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_loginMemberInfoTimeOut?.Cancel(); _loginMemberInfoTimeOut = null;
+			_loginMemberInfoTimeOut = null;
+			Lib.TimeOut loginMemberInfoTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveLoginMemberInfoResult = jObject =>
 			{
 				var loginMemberInfoResult = new _protocol.app.member.LoginMemberInfoResult();
 				if (loginMemberInfoResult.load(jObject) && loginMemberInfoResult.requestId == loginMemberInfo.requestId)
 				{
-					_loginMemberInfoTimeOut?.Cancel();
+					loginMemberInfoTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(loginMemberInfoResult, null);
@@ -237,7 +238,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveLoginMemberInfoResult);
 			if (timeOut != null)
 			{
-				_loginMemberInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_loginMemberInfoTimeOut = loginMemberInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveLoginMemberInfoResult);
 					timeOut.Callback?.Invoke();
@@ -307,13 +308,14 @@ namespace Cat.UI.models.manager
 				verifiedMember.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_verifiedMemberTimeOut?.Cancel(); _verifiedMemberTimeOut = null;
+			_verifiedMemberTimeOut = null;
+			Lib.TimeOut verifiedMemberTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveVerifiedMemberResult = jObject =>
 			{
 				var verifiedMemberResult = new _protocol.app.member.VerifiedMemberResult();
 				if (verifiedMemberResult.load(jObject) && verifiedMemberResult.requestId == verifiedMember.requestId)
 				{
-					_verifiedMemberTimeOut?.Cancel();
+					verifiedMemberTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(verifiedMemberResult, null);
@@ -329,7 +331,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveVerifiedMemberResult);
 			if (timeOut != null)
 			{
-				_verifiedMemberTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_verifiedMemberTimeOut = verifiedMemberTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveVerifiedMemberResult);
 					timeOut.Callback?.Invoke();
@@ -408,13 +410,14 @@ namespace Cat.UI.models.manager
 				userAgreement.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_userAgreementTimeOut?.Cancel(); _userAgreementTimeOut = null;
+			_userAgreementTimeOut = null;
+			Lib.TimeOut userAgreementTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveUserAgreementResult = jObject =>
 			{
 				var userAgreementResult = new _protocol.app.member.UserAgreementResult();
 				if (userAgreementResult.load(jObject) && userAgreementResult.requestId == userAgreement.requestId)
 				{
-					_userAgreementTimeOut?.Cancel();
+					userAgreementTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(userAgreementResult, null);
@@ -430,7 +433,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveUserAgreementResult);
 			if (timeOut != null)
 			{
-				_userAgreementTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_userAgreementTimeOut = userAgreementTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveUserAgreementResult);
 					timeOut.Callback?.Invoke();
@@ -523,8 +526,8 @@ namespace Cat.UI.models.manager
 		Lib.TimeOut _logInJsonProtocolTimeOut;
 		/// <summary>
 		/// Same send and match sequence as RegisterMemberInfo. AutoLoginJsonProtocol also sends
-		/// through here, so a manual login and an automatic one share this timer field, and
-		/// starting one cancels the other's timer.
+		/// through here, so a manual login and an automatic one share this timer field, while
+		/// each request keeps and cancels only its own timer.
 		/// </summary>
 		public void LogInJsonProtocol(_protocol.app.LogInJsonProtocol logInJsonProtocol
 			, Action<_protocol.app.LogInResultJsonProtocol, Exception> callBack, Lib.TimeOut timeOut)
@@ -534,13 +537,13 @@ namespace Cat.UI.models.manager
 				logInJsonProtocol.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_logInJsonProtocolTimeOut?.Cancel(); _logInJsonProtocolTimeOut = null;
+			Lib.TimeOut logInJsonProtocolTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveLogInResultJsonProtocol = jObject =>
 			{
 				var logInResultJsonProtocol = new _protocol.app.LogInResultJsonProtocol();
 				if (logInResultJsonProtocol.load(jObject) && logInResultJsonProtocol.requestId == logInJsonProtocol.requestId)
 				{
-					_logInJsonProtocolTimeOut?.Cancel();
+					logInJsonProtocolTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(logInResultJsonProtocol, null);
@@ -556,7 +559,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveLogInResultJsonProtocol);
 			if (timeOut != null)
 			{
-				_logInJsonProtocolTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_logInJsonProtocolTimeOut = logInJsonProtocolTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveLogInResultJsonProtocol);
 					timeOut.Callback?.Invoke();
@@ -781,13 +784,14 @@ namespace Cat.UI.models.manager
 				editMemberInfoLoginPassword.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_editMemberInfoLoginPasswordTimeOut?.Cancel(); _editMemberInfoLoginPasswordTimeOut = null;
+			_editMemberInfoLoginPasswordTimeOut = null;
+			Lib.TimeOut editMemberInfoLoginPasswordTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveEditMemberInfoLoginPasswordResult = jObject =>
 			{
 				var editMemberInfoLoginPasswordResult = new _protocol.app.member.EditMemberInfoLoginPasswordResult();
 				if (editMemberInfoLoginPasswordResult.load(jObject) && editMemberInfoLoginPasswordResult.requestId == editMemberInfoLoginPassword.requestId)
 				{
-					_editMemberInfoLoginPasswordTimeOut?.Cancel();
+					editMemberInfoLoginPasswordTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(editMemberInfoLoginPasswordResult, null);
@@ -803,7 +807,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveEditMemberInfoLoginPasswordResult);
 			if (timeOut != null)
 			{
-				_editMemberInfoLoginPasswordTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_editMemberInfoLoginPasswordTimeOut = editMemberInfoLoginPasswordTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveEditMemberInfoLoginPasswordResult);
 					timeOut.Callback?.Invoke();
@@ -873,13 +877,14 @@ namespace Cat.UI.models.manager
 				editMemberInfoTwoLevelPassword.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_editMemberInfoTwoLevelPasswordTimeOut?.Cancel(); _editMemberInfoTwoLevelPasswordTimeOut = null;
+			_editMemberInfoTwoLevelPasswordTimeOut = null;
+			Lib.TimeOut editMemberInfoTwoLevelPasswordTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveEditMemberInfoTwoLevelPasswordResult = jObject =>
 			{
 				var editMemberInfoTwoLevelPasswordResult = new _protocol.app.member.EditMemberInfoTwoLevelPasswordResult();
 				if (editMemberInfoTwoLevelPasswordResult.load(jObject) && editMemberInfoTwoLevelPasswordResult.requestId == editMemberInfoTwoLevelPassword.requestId)
 				{
-					_editMemberInfoTwoLevelPasswordTimeOut?.Cancel();
+					editMemberInfoTwoLevelPasswordTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(editMemberInfoTwoLevelPasswordResult, null);
@@ -895,7 +900,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveEditMemberInfoTwoLevelPasswordResult);
 			if (timeOut != null)
 			{
-				_editMemberInfoTwoLevelPasswordTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_editMemberInfoTwoLevelPasswordTimeOut = editMemberInfoTwoLevelPasswordTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveEditMemberInfoTwoLevelPasswordResult);
 					timeOut.Callback?.Invoke();
@@ -965,13 +970,14 @@ namespace Cat.UI.models.manager
 				forgetPassword.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_forgetPasswordTimeOut?.Cancel(); _forgetPasswordTimeOut = null;
+			_forgetPasswordTimeOut = null;
+			Lib.TimeOut forgetPasswordTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveForgetPasswordResult = jObject =>
 			{
 				var forgetPasswordResult = new _protocol.app.member.ForgetPasswordResult();
 				if (forgetPasswordResult.load(jObject) && forgetPasswordResult.requestId == forgetPassword.requestId)
 				{
-					_forgetPasswordTimeOut?.Cancel();
+					forgetPasswordTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(forgetPasswordResult, null);
@@ -987,7 +993,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveForgetPasswordResult);
 			if (timeOut != null)
 			{
-				_forgetPasswordTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_forgetPasswordTimeOut = forgetPasswordTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveForgetPasswordResult);
 					timeOut.Callback?.Invoke();
@@ -1057,13 +1063,14 @@ namespace Cat.UI.models.manager
 				bindingMemberCashOutInfo.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_bindingMemberCashOutInfoTimeOut?.Cancel(); _bindingMemberCashOutInfoTimeOut = null;
+			_bindingMemberCashOutInfoTimeOut = null;
+			Lib.TimeOut bindingMemberCashOutInfoTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveBindingMemberCashOutInfoResult = jObject =>
 			{
 				var bindingMemberCashOutInfoResult = new _protocol.torrerel.members.BindingMemberCashOutInfoResult();
 				if (bindingMemberCashOutInfoResult.load(jObject) && bindingMemberCashOutInfoResult.requestId == bindingMemberCashOutInfo.requestId)
 				{
-					_bindingMemberCashOutInfoTimeOut?.Cancel();
+					bindingMemberCashOutInfoTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(bindingMemberCashOutInfoResult, null);
@@ -1079,7 +1086,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveBindingMemberCashOutInfoResult);
 			if (timeOut != null)
 			{
-				_bindingMemberCashOutInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_bindingMemberCashOutInfoTimeOut = bindingMemberCashOutInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveBindingMemberCashOutInfoResult);
 					timeOut.Callback?.Invoke();
@@ -1149,13 +1156,14 @@ namespace Cat.UI.models.manager
 				getMyMemberCashOutInfo.requestId = Lib.CatNet.NewNextRequestId;
 			}
 
-			_getMyMemberCashOutInfoTimeOut?.Cancel(); _getMyMemberCashOutInfoTimeOut = null;
+			_getMyMemberCashOutInfoTimeOut = null;
+			Lib.TimeOut getMyMemberCashOutInfoTimeOut = null;
 			Lib.socket.DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetMyMemberCashOutInfoResult = jObject =>
 			{
 				var getMyMemberCashOutInfoResult = new _protocol.torrerel.members.GetMyMemberCashOutInfoResult();
 				if (getMyMemberCashOutInfoResult.load(jObject) && getMyMemberCashOutInfoResult.requestId == getMyMemberCashOutInfo.requestId)
 				{
-					_getMyMemberCashOutInfoTimeOut?.Cancel();
+					getMyMemberCashOutInfoTimeOut?.Cancel();
 					try
 					{
 						callBack?.Invoke(getMyMemberCashOutInfoResult, null);
@@ -1171,7 +1179,7 @@ namespace Cat.UI.models.manager
 			Lib.CatNet.Current.OnReceiveJson.Add(receiveGetMyMemberCashOutInfoResult);
 			if (timeOut != null)
 			{
-				_getMyMemberCashOutInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
+				_getMyMemberCashOutInfoTimeOut = getMyMemberCashOutInfoTimeOut = new Lib.TimeOut(timeOut.Time, () =>
 				{
 					Lib.CatNet.Current.OnReceiveJson.Remove(receiveGetMyMemberCashOutInfoResult);
 					timeOut.Callback?.Invoke();
