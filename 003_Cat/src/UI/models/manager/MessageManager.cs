@@ -51,9 +51,9 @@ namespace Cat.UI.models.manager
             if (IsStringNull(getAppSystemNotice.requestId))
                 getAppSystemNotice.requestId = CatNet.NewNextRequestId;
 
-            // Only one timer is tracked per manager, so a new call cancels the timer of any
-            // earlier request still waiting.
-            _getAppSystemNoticeTimeOut?.Cancel();
+            // Each call tracks its own timer, so the timer of any earlier request still
+            // waiting keeps running.
+            TimeOut getAppSystemNoticeTimeOut = null;
             _getAppSystemNoticeTimeOut = null;
             DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetAppSystemNoticeResult = jObject =>
                                                                                             {
@@ -65,7 +65,7 @@ namespace Cat.UI.models.manager
                                                                                                 {
                                                                                                     // Stop the timer before running the callback so the
                                                                                                     // timeout handler cannot also fire.
-                                                                                                    _getAppSystemNoticeTimeOut?.Cancel();
+                                                                                                    getAppSystemNoticeTimeOut?.Cancel();
                                                                                                     try
                                                                                                     {
                                                                                                         callBack?.Invoke(getAppSystemNoticeResult, null);
@@ -87,7 +87,7 @@ namespace Cat.UI.models.manager
             {
                 // Only the delay of the caller's TimeOut is used. A new timer removes the listener
                 // before running the caller's timeout callback.
-                _getAppSystemNoticeTimeOut = new TimeOut(timeOut.Time, () =>
+                _getAppSystemNoticeTimeOut = getAppSystemNoticeTimeOut = new TimeOut(timeOut.Time, () =>
                                                                        {
                                                                            CatNet.Current.OnReceiveJson.Remove(receiveGetAppSystemNoticeResult);
                                                                            timeOut.Callback?.Invoke();
