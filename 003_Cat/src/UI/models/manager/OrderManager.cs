@@ -57,17 +57,16 @@ namespace Cat.UI.models.manager {
 			// An id the caller already set is kept. Sending the same object twice therefore reuses
 			// the id, and one reply matches either send.
 			if (IsStringNull(insertSmallMoneyOrder.requestId)) insertSmallMoneyOrder.requestId = CatNet.NewNextRequestId;
-			// Only one timeout is tracked per request kind. A new call cancels the pending one, so
-			// the earlier call's timeout callback no longer fires and its listener stays until a
-			// matching reply arrives.
-			_insertSmallMoneyOrderTimeOut?.Cancel();
+			// Each call keeps its own timeout. A new call leaves the pending one running, so the
+			// earlier call's timeout callback still fires and removes its listener.
 			_insertSmallMoneyOrderTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveInsertSmallMoneyOrderResult = (DorvaLiaJObject jObject) => {
 				var t = new InsertSmallMoneyOrderResult();
 				// Replies of this type that belong to other requests fail the id check and leave
 				// this listener registered.
 				if (t.load(jObject) && t.requestId == insertSmallMoneyOrder.requestId) {
-					_insertSmallMoneyOrderTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					// If the callback throws, it is called a second time with a null result and
 					// the exception. A throw from that second call reaches the receive loop.
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
@@ -84,7 +83,7 @@ namespace Cat.UI.models.manager {
 			if (timeOut != null) {
 				// The caller's TimeOut is only read for Time and Callback and is never started
 				// itself. A new TimeOut wraps it so the listener can be removed first.
-				_insertSmallMoneyOrderTimeOut = new TimeOut(timeOut.Time, () => {
+				_insertSmallMoneyOrderTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					// The listener is removed before the caller's callback runs, so a late reply
 					// cannot reach the callback after the timeout.
 					CatNet.Current.OnReceiveJson.Remove(receiveInsertSmallMoneyOrderResult);
@@ -125,12 +124,12 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void InsertImgUrl(InsertImgUrl insertImgUrl, Action<InsertImgUrlResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(insertImgUrl.requestId)) insertImgUrl.requestId = CatNet.NewNextRequestId;
-			_insertImgUrlTimeOut?.Cancel();
 			_insertImgUrlTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveInsertImgUrlResult = (DorvaLiaJObject jObject) => {
 				var t = new InsertImgUrlResult();
 				if (t.load(jObject) && t.requestId == insertImgUrl.requestId) {
-					_insertImgUrlTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 					return NetEventDelegateReturnB.MatchRemove;
 				}
@@ -138,7 +137,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveInsertImgUrlResult);
 			if (timeOut != null) {
-				_insertImgUrlTimeOut = new TimeOut(timeOut.Time, () => {
+				_insertImgUrlTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveInsertImgUrlResult);
 					timeOut.Callback?.Invoke();
 				});
@@ -177,12 +176,12 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void UploadPaymentImg(UploadPaymentImg uploadPaymentImg, Action<UploadPaymentImgResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(uploadPaymentImg.requestId)) uploadPaymentImg.requestId = CatNet.NewNextRequestId;
-			_uploadPaymentImgTimeOut?.Cancel();
 			_uploadPaymentImgTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveUploadPaymentImgResult = (DorvaLiaJObject jObject) => {
 				var t = new UploadPaymentImgResult();
 				if (t.load(jObject) && t.requestId == uploadPaymentImg.requestId) {
-					_uploadPaymentImgTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 					return NetEventDelegateReturnB.MatchRemove;
 				}
@@ -190,7 +189,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveUploadPaymentImgResult);
 			if (timeOut != null) {
-				_uploadPaymentImgTimeOut = new TimeOut(timeOut.Time, () => {
+				_uploadPaymentImgTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveUploadPaymentImgResult);
 					timeOut.Callback?.Invoke();
 				});
@@ -229,8 +228,8 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void GetOrder(GetOrder getOrder, Action<GetOrderResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(getOrder.requestId)) getOrder.requestId = CatNet.NewNextRequestId;
-			_getOrderTimeOut?.Cancel();
 			_getOrderTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetOrderResult = (DorvaLiaJObject jObject) => {
 				var t = new GetOrderResult();
 				if (t.load(jObject)) {
@@ -238,7 +237,7 @@ namespace Cat.UI.models.manager {
 					// requests, before the id check.
 					Debug.Log(t.ToString());
 					if (t.requestId == getOrder.requestId) {
-						_getOrderTimeOut?.Cancel();
+						callTimeOut?.Cancel();
 						try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 						return NetEventDelegateReturnB.MatchRemove;
 					}
@@ -247,7 +246,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveGetOrderResult);
 			if (timeOut != null) {
-				_getOrderTimeOut = new TimeOut(timeOut.Time, () => {
+				_getOrderTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveGetOrderResult);
 					timeOut.Callback?.Invoke();
 				});
@@ -286,12 +285,12 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void GetDetailsByOrderId(GetDetailsByOrderId getDetailsByOrderId, Action<GetDetailsByOrderIdResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(getDetailsByOrderId.requestId)) getDetailsByOrderId.requestId = CatNet.NewNextRequestId;
-			_getDetailsByOrderIdTimeOut?.Cancel();
 			_getDetailsByOrderIdTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetDetailsByOrderIdResult = (DorvaLiaJObject jObject) => {
 				var t = new GetDetailsByOrderIdResult();
 				if (t.load(jObject) && t.requestId == getDetailsByOrderId.requestId) {
-					_getDetailsByOrderIdTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 					return NetEventDelegateReturnB.MatchRemove;
 				}
@@ -299,7 +298,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveGetDetailsByOrderIdResult);
 			if (timeOut != null) {
-				_getDetailsByOrderIdTimeOut = new TimeOut(timeOut.Time, () => {
+				_getDetailsByOrderIdTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveGetDetailsByOrderIdResult);
 					timeOut.Callback?.Invoke();
 				});
@@ -338,12 +337,12 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void UploadPayImg(UploadPayImg uploadPayImg, Action<UploadPayImgResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(uploadPayImg.requestId)) uploadPayImg.requestId = CatNet.NewNextRequestId;
-			_uploadPayImgTimeOut?.Cancel();
 			_uploadPayImgTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveUploadPayImgResult = (DorvaLiaJObject jObject) => {
 				var t = new UploadPayImgResult();
 				if (t.load(jObject) && t.requestId == uploadPayImg.requestId) {
-					_uploadPayImgTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 					return NetEventDelegateReturnB.MatchRemove;
 				}
@@ -351,7 +350,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveUploadPayImgResult);
 			if (timeOut != null) {
-				_uploadPayImgTimeOut = new TimeOut(timeOut.Time, () => {
+				_uploadPayImgTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveUploadPayImgResult);
 					timeOut.Callback?.Invoke();
 				});
@@ -390,12 +389,12 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void SellerConfirm(SellerConfirm sellerConfirm, Action<SellerConfirmResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(sellerConfirm.requestId)) sellerConfirm.requestId = CatNet.NewNextRequestId;
-			_sellerConfirmTimeOut?.Cancel();
 			_sellerConfirmTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveSellerConfirmResult = (DorvaLiaJObject jObject) => {
 				var t = new SellerConfirmResult();
 				if (t.load(jObject) && t.requestId == sellerConfirm.requestId) {
-					_sellerConfirmTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 					return NetEventDelegateReturnB.MatchRemove;
 				}
@@ -403,7 +402,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveSellerConfirmResult);
 			if (timeOut != null) {
-				_sellerConfirmTimeOut = new TimeOut(timeOut.Time, () => {
+				_sellerConfirmTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveSellerConfirmResult);
 					timeOut.Callback?.Invoke();
 				});
@@ -442,12 +441,12 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void GetMyCat(GetMyCat getMyCat, Action<GetMyCatResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(getMyCat.requestId)) getMyCat.requestId = CatNet.NewNextRequestId;
-			_getMyCatTimeOut?.Cancel();
 			_getMyCatTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetMyCatResult = (DorvaLiaJObject jObject) => {
 				var t = new GetMyCatResult();
 				if (t.load(jObject) && t.requestId == getMyCat.requestId) {
-					_getMyCatTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 					return NetEventDelegateReturnB.MatchRemove;
 				}
@@ -455,7 +454,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveGetMyCatResult);
 			if (timeOut != null) {
-				_getMyCatTimeOut = new TimeOut(timeOut.Time, () => {
+				_getMyCatTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveGetMyCatResult);
 					timeOut.Callback?.Invoke();
 				});
@@ -494,12 +493,12 @@ namespace Cat.UI.models.manager {
 		/// </summary>
 		public void GetMySubscribeOrder(GetMySubscribeOrder getMySubscribeOrder, Action<GetMySubscribeOrderResult, Exception> callBack, TimeOut timeOut) {
 			if (IsStringNull(getMySubscribeOrder.requestId)) getMySubscribeOrder.requestId = CatNet.NewNextRequestId;
-			_getMySubscribeOrderTimeOut?.Cancel();
 			_getMySubscribeOrderTimeOut = null;
+			TimeOut callTimeOut = null;
 			DynamicPasswordNetClient.ReceiveJsonDelegate receiveGetMySubscribeOrderResult = (DorvaLiaJObject jObject) => {
 				var t = new GetMySubscribeOrderResult();
 				if (t.load(jObject) && t.requestId == getMySubscribeOrder.requestId) {
-					_getMySubscribeOrderTimeOut?.Cancel();
+					callTimeOut?.Cancel();
 					try { callBack?.Invoke(t, null); } catch (Exception e) { callBack?.Invoke(null, e); }
 					return NetEventDelegateReturnB.MatchRemove;
 				}
@@ -507,7 +506,7 @@ namespace Cat.UI.models.manager {
 			};
 			CatNet.Current.OnReceiveJson.Add(receiveGetMySubscribeOrderResult);
 			if (timeOut != null) {
-				_getMySubscribeOrderTimeOut = new TimeOut(timeOut.Time, () => {
+				_getMySubscribeOrderTimeOut = callTimeOut = new TimeOut(timeOut.Time, () => {
 					CatNet.Current.OnReceiveJson.Remove(receiveGetMySubscribeOrderResult);
 					timeOut.Callback?.Invoke();
 				});
