@@ -75,9 +75,8 @@ namespace Cat.UI.models.manager
 			if (IsStringNull(getRechargePanel.requestId))
 				getRechargePanel.requestId = CatNet.NewNextRequestId;
 
-			// Only one timer is tracked per request kind, so a new call cancels the timer of the
-			// previous call.
-			_getRechargePanelTimeOut?.Cancel();
+			// Each call keeps its own timer; the field only holds the timer of the latest call.
+			TimeOut requestTimeOut = null;
 			_getRechargePanelTimeOut = null;
 
 			// Wait for the matching reply.
@@ -88,7 +87,7 @@ namespace Cat.UI.models.manager
 
 				if (result.load(jObject) && result.requestId == getRechargePanel.requestId)
 				{
-					_getRechargePanelTimeOut?.Cancel();
+					requestTimeOut?.Cancel();
 
 					try
 					{
@@ -119,6 +118,7 @@ namespace Cat.UI.models.manager
 					CatNet.Current.OnReceiveJson.Remove(receiveResult);
 					timeOut.Callback?.Invoke();
 				});
+				requestTimeOut = _getRechargePanelTimeOut;
 				_getRechargePanelTimeOut.Start();
 			}
 
