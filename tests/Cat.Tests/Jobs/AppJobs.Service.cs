@@ -26,6 +26,13 @@ namespace Cat.Tests.Jobs
             See(prompts[0].content);
             Phone.Tap(prompts[0].title);
             Phone.WaitFor(() => !Phone.Screen().Contains(prompts[0].content), AppFixture.Wait);
+
+            // The answered request leaves no listener behind.
+            int listeners = Lib.CatNet.Current.OnReceiveJson.ToList().Count;
+            bool answered = false;
+            UI.models.manager.ServiceManager.CurrentManager.GetServiceInfoList(false, (ok, msg, data) => answered = true);
+            Phone.WaitFor(() => answered, AppFixture.Wait);
+            Assert.Equal(listeners, Lib.CatNet.Current.OnReceiveJson.ToList().Count);
         }
 
         [Fact]

@@ -66,7 +66,7 @@ namespace Cat.UI.models.manager
 					}
 
 					callback?.Invoke(result.successful, result.failMsg, dataRecordList);
-					return NetEventDelegateReturnB.Match;
+					return NetEventDelegateReturnB.MatchRemove;
 				}
 
 				return NetEventDelegateReturnB.NotMatch;
@@ -116,7 +116,7 @@ namespace Cat.UI.models.manager
 								// converted to local time. For example, 90000 is 90 seconds after
 								// the epoch.
 								DateTime sendTime = DateTimeOffset.FromUnixTimeMilliseconds(item.sendTime).LocalDateTime;
-								pageItem.DateTime = sendTime.ToString("yyyy-MM-dd hh:mm:ss");
+								pageItem.DateTime = sendTime.ToString("yyyy-MM-dd HH:mm:ss");
 								Debug.Log("pageItem.DateTime = " + pageItem.DateTime);
 
 								pageItem.Contents = item.noticeContent;
@@ -125,12 +125,13 @@ namespace Cat.UI.models.manager
 						}
 
 						callback?.Invoke();
-						return NetEventDelegateReturnB.Match;
+						return NetEventDelegateReturnB.MatchRemove;
 					}
 
-					// A failed reply is logged and returns NotMatch, and the callback is not
+					// A failed reply is logged and removes the listener, and the callback is not
 					// invoked.
 					Debug.Log(result.failMsg);
+					return NetEventDelegateReturnB.MatchRemove;
 				}
 
 				return NetEventDelegateReturnB.NotMatch;
@@ -226,9 +227,9 @@ namespace Cat.UI.models.manager
 			if (IsStringNull(getAppSystemNotice.requestId))
 				getAppSystemNotice.requestId = CatNet.NewNextRequestId;
 
-			// A new call cancels the previous notice timer.
-			_getAppSystemNoticeTimeOut?.Cancel();
+			// A new call leaves the previous notice timer running.
 			_getAppSystemNoticeTimeOut = null;
+			TimeOut requestTimeOut = null;
 
 			// Wait for the matching reply.
 
@@ -238,7 +239,7 @@ namespace Cat.UI.models.manager
 
 				if (result.load(jObject) && result.requestId == getAppSystemNotice.requestId)
 				{
-					_getAppSystemNoticeTimeOut?.Cancel();
+					requestTimeOut?.Cancel();
 
 					// If the callback throws, it runs again with null and the exception.
 					try
@@ -263,7 +264,7 @@ namespace Cat.UI.models.manager
 			{
 				// On expiry the listener is removed before the caller's callback runs. The
 				// caller's TimeOut only supplies the time and the callback.
-				_getAppSystemNoticeTimeOut = new TimeOut(timeOut.Time, () =>
+				_getAppSystemNoticeTimeOut = requestTimeOut = new TimeOut(timeOut.Time, () =>
 				{
 					CatNet.Current.OnReceiveJson.Remove(receiveResult);
 					timeOut.Callback?.Invoke();
@@ -317,9 +318,9 @@ namespace Cat.UI.models.manager
 			if (IsStringNull(newestData.requestId))
 				newestData.requestId = CatNet.NewNextRequestId;
 
-			// A new call cancels the previous version timer.
-			_newestDataTimeOut?.Cancel();
+			// A new call leaves the previous version timer running.
 			_newestDataTimeOut = null;
+			TimeOut requestTimeOut = null;
 
 			// Wait for the matching reply.
 
@@ -329,7 +330,7 @@ namespace Cat.UI.models.manager
 
 				if (result.load(jObject) && result.requestId == newestData.requestId)
 				{
-					_newestDataTimeOut?.Cancel();
+					requestTimeOut?.Cancel();
 
 					// If the callback throws, it runs again with null and the exception.
 					try
@@ -353,7 +354,7 @@ namespace Cat.UI.models.manager
 			if (timeOut != null)
 			{
 				// On expiry the listener is removed first, then the caller's callback runs.
-				_newestDataTimeOut = new TimeOut(timeOut.Time, () =>
+				_newestDataTimeOut = requestTimeOut = new TimeOut(timeOut.Time, () =>
 				{
 					CatNet.Current.OnReceiveJson.Remove(receiveResult);
 					timeOut.Callback?.Invoke();
