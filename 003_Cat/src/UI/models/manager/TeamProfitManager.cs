@@ -6,7 +6,7 @@ using System;
 namespace Cat.UI.models.manager
 {
 	/// <summary>
-	/// Requests team and income figures. Each kind tracks only its latest timer.
+	/// Requests team and income figures. Each request keeps its own timer.
 	/// </summary>
 	internal class TeamProfitManager : BaseManager
 	{
@@ -74,9 +74,9 @@ namespace Cat.UI.models.manager
 			if (IsStringNull(getMyTeam.requestId))
 				getMyTeam.requestId = CatNet.NewNextRequestId;
 
-			// Starting a new team request cancels the timer of the previous one.
-			_getMyTeamTimeOut?.Cancel();
+			// Each team request keeps its own timer; the field holds the latest one.
 			_getMyTeamTimeOut = null;
+			TimeOut requestTimeOut = null;
 
 			// Wait for the matching reply.
 
@@ -86,7 +86,7 @@ namespace Cat.UI.models.manager
 
 				if (result.load(jObject) && result.requestId == getMyTeam.requestId)
 				{
-					_getMyTeamTimeOut?.Cancel();
+					requestTimeOut?.Cancel();
 
 					// If the callback throws, it runs a second time with a null result and the
 					// exception.
@@ -112,7 +112,7 @@ namespace Cat.UI.models.manager
 			{
 				// The caller's TimeOut is not started; only its Time and Callback are used. On
 				// expiry the listener is removed before that callback runs.
-				_getMyTeamTimeOut = new TimeOut(timeOut.Time, () =>
+				requestTimeOut = _getMyTeamTimeOut = new TimeOut(timeOut.Time, () =>
 				{
 					CatNet.Current.OnReceiveJson.Remove(receiveResult);
 					timeOut.Callback?.Invoke();
@@ -166,9 +166,9 @@ namespace Cat.UI.models.manager
 			if (IsStringNull(getMyIncome.requestId))
 				getMyIncome.requestId = CatNet.NewNextRequestId;
 
-			// Starting a new income request cancels the previous income timer.
-			_getMyIncomeTimeOut?.Cancel();
+			// Each income request keeps its own timer; the field holds the latest one.
 			_getMyIncomeTimeOut = null;
+			TimeOut requestTimeOut = null;
 
 			// Wait for the matching reply.
 
@@ -178,7 +178,7 @@ namespace Cat.UI.models.manager
 
 				if (result.load(jObject) && result.requestId == getMyIncome.requestId)
 				{
-					_getMyIncomeTimeOut?.Cancel();
+					requestTimeOut?.Cancel();
 
 					// If the callback throws, it runs again with null and the exception.
 					try
@@ -201,7 +201,7 @@ namespace Cat.UI.models.manager
 			if (timeOut != null)
 			{
 				// On expiry the listener is removed first, then the caller's callback runs.
-				_getMyIncomeTimeOut = new TimeOut(timeOut.Time, () =>
+				requestTimeOut = _getMyIncomeTimeOut = new TimeOut(timeOut.Time, () =>
 				{
 					CatNet.Current.OnReceiveJson.Remove(receiveResult);
 					timeOut.Callback?.Invoke();
