@@ -26,6 +26,7 @@ namespace Cat.Droid.Native
         private string _msg;
         private string _closeBtText;
         private Action _closeCallBack;
+        private readonly Context _ownerContext;
 
         private TextView _titleTextView;
         private TextView _contentTextView;
@@ -42,9 +43,14 @@ namespace Cat.Droid.Native
         [System.Obsolete]
         public static void Alert(string title, string msg, string closeBtText, Action closeCallBack)
         {
-            // Reuse a pooled dialog if one is free. A new one cannot be cancelled, so the button
+            // Reuse a pooled dialog of the current activity if one is free. A new one cannot be cancelled, so the button
             // is the only way to close it and return it to the pool.
-            if (!FreeAlertDialogList.TryDequeue(out AlertDialog dialog))
+            AlertDialog dialog;
+            while (FreeAlertDialogList.TryDequeue(out dialog) && !Equals(dialog._ownerContext, Forms.Context))
+            {
+            }
+
+            if (dialog == null)
             {
                 dialog = new AlertDialog(Forms.Context);
                 dialog.SetCancelable(false);
@@ -104,23 +110,24 @@ namespace Cat.Droid.Native
 
         private AlertDialog(Context context) : base(context)
         {
+            _ownerContext = context;
             // Must come before SetContentView. The layout draws its own title.
             RequestWindowFeature((int) WindowFeatures.NoTitle);
         }
 
         /// <summary>
-        /// Hide keeps the window and views for reuse. The dialog is queued before the callback
+        /// Dismiss releases the window and keeps the views for reuse. The dialog is queued before the callback
         /// runs, so an Alert made inside the callback can take this same dialog.
         /// </summary>
         public void OnConfirm(View v)
         {
-            Hide();
+            Dismiss();
             FreeAlertDialogList.Enqueue(this);
             _closeCallBack?.Invoke();
         }
 
         /// <summary>
-        /// Runs on the first Show only. Hidden dialogs keep their views. A null property keeps the
+        /// Runs on the first Show only. Dismissed dialogs keep their views. A null property keeps the
         /// layout's default text.
         /// </summary>
         protected override void OnCreate(Bundle savedInstanceState)

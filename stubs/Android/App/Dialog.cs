@@ -1,4 +1,4 @@
-// Stand-in for Android.App.Dialog (Mono.Android): keeps its window and views; Show and Hide tell the
+// Stand-in for Android.App.Dialog (Mono.Android): keeps its window and views; Show, Hide and Dismiss tell the
 // phone stand-in which dialogs are on the screen.
 using Android.Content;
 using Android.OS;
@@ -53,5 +53,7 @@ namespace Android.App
             IsShowing = false;
             Handset.Hidden(this);
         }
+
+        public void Dismiss() => Hide();
     }
 }
