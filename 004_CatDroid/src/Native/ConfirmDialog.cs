@@ -24,6 +24,7 @@ namespace Cat.Droid.Native
         private string _confirmBtText;
         private string _cancelBtText;
         private Action<bool> _selectCallBack;
+        private readonly Context _ownerContext;
 
         private TextView _titleTextView;
         private TextView _contentTextView;
@@ -31,8 +32,8 @@ namespace Cat.Droid.Native
         private Button _cancelButton;
 
         /// <summary>
-        /// Pool of hidden dialogs. A dialog is queued again only from OnSelect, and the pool never
-        /// shrinks.
+        /// Pool of hidden dialogs. A dialog is queued again only from OnSelect. Dialogs made for an
+        /// earlier context are dropped when dequeued.
         /// </summary>
         private static readonly ConcurrentQueue<ConfirmDialog> FreeConfirmDialogList =
             new ConcurrentQueue<ConfirmDialog>();
@@ -44,11 +45,15 @@ namespace Cat.Droid.Native
         {
             // Reuse a free dialog or make one. New dialogs cannot be cancelled, so closing always
             // goes through a button and back into the pool.
-            if (!FreeConfirmDialogList.TryDequeue(out ConfirmDialog dialog))
+            ConfirmDialog dialog;
+            do
             {
-                dialog = new ConfirmDialog(Forms.Context);
-                dialog.SetCancelable(false);
-            }
+                if (!FreeConfirmDialogList.TryDequeue(out dialog))
+                {
+                    dialog = new ConfirmDialog(Forms.Context);
+                    dialog.SetCancelable(false);
+                }
+            } while (!Equals(dialog._ownerContext, Forms.Context));
 
             // Before the first Show the views are null, so these values are only stored. OnCreate
             // copies them in. Reused dialogs update their views at once.
@@ -118,12 +123,13 @@ namespace Cat.Droid.Native
 
         private ConfirmDialog(Context context) : base(context)
         {
+            _ownerContext = context;
             // Must run before SetContentView. The layout supplies its own title view.
             RequestWindowFeature((int) WindowFeatures.NoTitle);
         }
 
         /// <summary>
-        /// Called on the first Show only. Hide keeps the views, so reuse skips this. A null text
+        /// Called on the first Show only. Dismiss keeps the views, so reuse skips this. A null text
         /// leaves the layout default.
         /// </summary>
         protected override void OnCreate(Bundle savedInstanceState)
@@ -150,12 +156,12 @@ namespace Cat.Droid.Native
         }
 
         /// <summary>
-        /// Hide instead of dismiss keeps the views alive. The dialog is queued before the callback,
+        /// Dismiss releases the window and keeps the views alive. The dialog is queued before the callback,
         /// so a Confirm made from the callback can reuse this same instance.
         /// </summary>
         public void OnSelect(bool select)
         {
-            Hide();
+            Dismiss();
             FreeConfirmDialogList.Enqueue(this);
             _selectCallBack?.Invoke(select);
         }
