@@ -45,8 +45,7 @@ namespace Cat.Droid.Native
         /// </summary>
         public void CallImageSource(Action<ImageSource> action)
         {
-            MemoryStream stream = new MemoryStream(_bytes);
-            action?.Invoke(ImageSource.FromStream(() => stream));
+            action?.Invoke(ImageSource.FromStream(() => new MemoryStream(_bytes)));
         }
 
         public float GetWidth()
