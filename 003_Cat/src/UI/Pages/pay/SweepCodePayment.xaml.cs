@@ -178,6 +178,13 @@ namespace Cat.UI.Pages.pay
 				// and step three links that id to the order.
 				UI.models.manager.OrderManager.CurrentManager.InsertImgUrl(insertImgUrl, (insertImgUrlResult, exception) => {
 
+					if (exception != null)
+					{
+						Model.ButtomIsEnabled = true;
+						Model.SubmissionButText = "提交";
+						CatSystem.DoUi(() => { CatSystem.Alert("请求失败"); });
+						return;
+					}
 					Debug.Log(insertImgUrlResult.ToString());
 					if (insertImgUrlResult.successful)
 					{
@@ -216,6 +223,13 @@ namespace Cat.UI.Pages.pay
 									Model.Password = null;
 									Model.ImageData = null;
 									Model.Remarks = "";
+									if (exception1 != null)
+									{
+										Model.SubmissionButText = "提交";
+										Model.ButtomIsEnabled = true;
+										CatSystem.DoUi(() => { CatSystem.Alert("请求失败"); });
+										return;
+									}
 									if (uploadPaymentImgResult.successful)
 									{
 										CatSystem.DoUi(() =>
