@@ -89,7 +89,7 @@ namespace Cat.UI.Pages.market
                     // On a transport error the previous list stays bound and a message is shown.
                     CatSystem.DoUi(() =>
                     {
-                        CatSystem.Alert("获取集市数据失败，请稍后重试", () => { });
+                        CatSystem.Alert("获取集市数据失败，请稍后重试");
                     });
                     return;
                 }
@@ -136,13 +136,13 @@ namespace Cat.UI.Pages.market
                 {
                     CatSystem.DoUi(() =>
                     {
-                        CatSystem.Alert(result.failMsg, () => { });
+                        CatSystem.Alert(result.failMsg);
                     });
                 }
             },new TimeOut(CatNet.DefaultTimeOut, () => { 
                 CatSystem.DoUi(() =>
                 {
-                    CatSystem.Alert("获取集市数据失败，请稍后重试", () => { });
+                    CatSystem.Alert("获取集市数据失败，请稍后重试");
                 });
             }));
         }

@@ -169,8 +169,8 @@ namespace Cat.UI.Pages.me
         private void SubmitRecharge(object sender, EventArgs e)
         {
             // The button is disabled first so a double tap cannot create two orders. Only the
-            // zero-amount alert and a request exception enable it again. The other order paths leave it off until OnAppearing
-            // runs.
+            // zero-amount alert and a request exception enable it again. The other order paths
+            // leave it off until OnAppearing runs.
             Model.ButtomIsEnabled = false;
             // Zero means nothing is selected, because OnAppearing resets the amount to 0.
             if (Model.RechargeAmount == 0)

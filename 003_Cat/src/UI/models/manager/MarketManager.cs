@@ -83,7 +83,8 @@ namespace Cat.UI.models.manager
             // Uses CatNet.DefaultTimeOut. When it expires, the listener is dropped and only a log
             // line is written; callBack is not called.
             GetCatMarket(getCatMarket, callBack, new TimeOut(CatNet.DefaultTimeOut, () => { Debug.Log($"发送{getCatMarket}\n超时！"); }));
-        }TimeOut _getCatMarketTimeOut; DynamicPasswordNetClient.ReceiveJsonDelegate _receiveGetCatMarketResult;
+        }TimeOut _getCatMarketTimeOut;
+        DynamicPasswordNetClient.ReceiveJsonDelegate _receiveGetCatMarketResult;
         /// <summary>
         /// 领养柜市场列表
         /// </summary>
