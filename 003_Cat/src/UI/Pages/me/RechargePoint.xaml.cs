@@ -81,7 +81,7 @@ namespace Cat.UI.Pages.me
             {
                 var arg = new GetRechargePanel();
                 arg.requestId = CatNet.NewNextRequestId;
-                RechargeManager.CurrentManager.GetRechargePanel(arg, (activateAccountResult, exception) =>
+                RechargeManager.CurrentManager.GetRechargePanel(arg, (getRechargePanelResult, exception) =>
                 {
                     if (exception != null)
                     {
@@ -92,21 +92,21 @@ namespace Cat.UI.Pages.me
                         // Server values are used only if the call succeeded, the text is longer
                         // than one character and there are at least six amounts. Anything else
                         // falls back to the defaults as a whole.
-                        if (activateAccountResult.successful == true && activateAccountResult.msg.content!=null && activateAccountResult.msg.content.Length > 1 && activateAccountResult.money!=null && activateAccountResult.money.ToArray().Length> 5)
+                        if (getRechargePanelResult.successful == true && getRechargePanelResult.msg.content!=null && getRechargePanelResult.msg.content.Length > 1 && getRechargePanelResult.money!=null && getRechargePanelResult.money.ToArray().Length> 5)
                         {
                             // This replaces the literal four-character text
                             // backslash-r-backslash-n, not real line breaks.
-                            Model.RechargeTest = activateAccountResult.msg.content.Replace("\\r\\n", System.Environment.NewLine);
+                            Model.RechargeTest = getRechargePanelResult.msg.content.Replace("\\r\\n", System.Environment.NewLine);
                             // Server amounts are divided by 100 before display, and the click
                             // handlers multiply by 100 again. Integer division drops any
                             // remainder, so "3000" shows 30 and orders 3000, but "250" shows 2 and
                             // orders 200.
-                            Model.Button_Clicked_Money_1 = long.Parse(activateAccountResult.money[0].content)/100;
-                            Model.Button_Clicked_Money_2 = long.Parse(activateAccountResult.money[1].content)/100;
-                            Model.Button_Clicked_Money_3 = long.Parse(activateAccountResult.money[2].content)/100;
-                            Model.Button_Clicked_Money_4 = long.Parse(activateAccountResult.money[3].content)/100;
-                            Model.Button_Clicked_Money_5 = long.Parse(activateAccountResult.money[4].content)/100;
-                            Model.Button_Clicked_Money_6 = long.Parse(activateAccountResult.money[5].content)/100;
+                            Model.Button_Clicked_Money_1 = long.Parse(getRechargePanelResult.money[0].content)/100;
+                            Model.Button_Clicked_Money_2 = long.Parse(getRechargePanelResult.money[1].content)/100;
+                            Model.Button_Clicked_Money_3 = long.Parse(getRechargePanelResult.money[2].content)/100;
+                            Model.Button_Clicked_Money_4 = long.Parse(getRechargePanelResult.money[3].content)/100;
+                            Model.Button_Clicked_Money_5 = long.Parse(getRechargePanelResult.money[4].content)/100;
+                            Model.Button_Clicked_Money_6 = long.Parse(getRechargePanelResult.money[5].content)/100;
                         }
                         else
                         {

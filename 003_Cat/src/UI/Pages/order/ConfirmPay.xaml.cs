@@ -244,7 +244,7 @@ namespace Cat.UI.Pages.order
                 sellerConfirm.requestId = CatNet.NewNextRequestId;
                 sellerConfirm.id = Model.AdoptId;
 
-                OrderManager.CurrentManager.SellerConfirm(sellerConfirm, (getDetailsByOrderIdResult, exception) =>
+                OrderManager.CurrentManager.SellerConfirm(sellerConfirm, (sellerConfirmResult, exception) =>
                 {
                     if (exception != null)
                     {
@@ -255,12 +255,12 @@ namespace Cat.UI.Pages.order
                         });
                         return;
                     }
-                    if (!getDetailsByOrderIdResult.successful)
+                    if (!sellerConfirmResult.successful)
                     {
                         CatSystem.DoUi(() =>
                         {
                             Model.ButtomIsEnabled = true;
-                            CatSystem.Alert(getDetailsByOrderIdResult.failMsg);
+                            CatSystem.Alert(sellerConfirmResult.failMsg);
                         });
                         return;
                     }

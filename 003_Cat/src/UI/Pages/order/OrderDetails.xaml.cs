@@ -501,14 +501,14 @@ namespace Cat.UI.Pages.order
                         sellerConfirmHaveReceive.id = Model.OrderId;
 
                         OrderManager.CurrentManager.SellerConfirm(sellerConfirmHaveReceive,
-                            (_sellerConfirmResult, exception) =>
+                            (sellerConfirmResult, exception) =>
                             {
                                 if (exception != null)
                                 {
                                     CatSystem.DoUi(() => { CatSystem.Alert("系统异常"); });
                                     return;
                                 }
-                                if (_sellerConfirmResult.successful)
+                                if (sellerConfirmResult.successful)
                                 {
                                     CatSystem.DoUi(() =>
                                     {
@@ -517,7 +517,7 @@ namespace Cat.UI.Pages.order
                                     });
                                     return;
                                 }
-                                CatSystem.DoUi(() => { CatSystem.Alert(_sellerConfirmResult.failMsg); });
+                                CatSystem.DoUi(() => { CatSystem.Alert(sellerConfirmResult.failMsg); });
                             }, new TimeOut(CatNet.DefaultTimeOut, () =>
                             {
                                 CatSystem.DoUi(() => { CatSystem.Alert("收到款项，卖家确认超时，网络异常"); });
@@ -543,14 +543,14 @@ namespace Cat.UI.Pages.order
                         sellerConfirmNotHaveReceive.isPay = 2;
                         sellerConfirmNotHaveReceive.id = Model.OrderId;
                         OrderManager.CurrentManager.SellerConfirm(sellerConfirmNotHaveReceive,
-                            (_sellerConfirmResult, exception) =>
+                            (sellerConfirmResult, exception) =>
                             {
                                 if (exception != null)
                                 {
                                     CatSystem.DoUi(() => { CatSystem.Alert("系统异常"); });
                                     return;
                                 }
-                                if (_sellerConfirmResult.successful)
+                                if (sellerConfirmResult.successful)
                                 {
                                     CatSystem.DoUi(() =>
                                     {
@@ -559,7 +559,7 @@ namespace Cat.UI.Pages.order
                                     });
                                     return;
                                 }
-                                CatSystem.DoUi(() => { CatSystem.Alert(_sellerConfirmResult.failMsg); });
+                                CatSystem.DoUi(() => { CatSystem.Alert(sellerConfirmResult.failMsg); });
                             }, new TimeOut(CatNet.DefaultTimeOut, () =>
                             {
                                 CatSystem.DoUi(() => { CatSystem.Alert("未收到款项，确认超时，网络异常"); });

@@ -198,29 +198,29 @@ namespace Cat.UI.models.manager
                             ObservableCollection<CatMarketTeamPageItem> arrayList = new ObservableCollection<CatMarketTeamPageItem>();
                             for (int i = 0, n = list.Count; i < n; i++)
                             {
-                                var catAdoptOrderVo = list[i];
+                                var catMarketVo = list[i];
                                 var cat = new CatMarketTeamPageItem();
 
                                 // The image file comes from the grade, so grade 3 gives
                                 // "cats_3.png".
-                                cat.LeftCatImage = "cats_" + catAdoptOrderVo.catLevel.catGrade + ".png";
-                                cat.LeftCatNickName = catAdoptOrderVo.catLevel.sortName;
-                                cat.LeftCatLevel = catAdoptOrderVo.catLevel.gradeName;
+                                cat.LeftCatImage = "cats_" + catMarketVo.catLevel.catGrade + ".png";
+                                cat.LeftCatNickName = catMarketVo.catLevel.sortName;
+                                cat.LeftCatLevel = catMarketVo.catLevel.gradeName;
                                 // Prices are shown as received, while the integral and WIA values
                                 // below are divided by 100.
-                                cat.LeftCatPrice = $"{catAdoptOrderVo.catLevel.priceLow} - {catAdoptOrderVo.catLevel.priceHigh}";
+                                cat.LeftCatPrice = $"{catMarketVo.catLevel.priceLow} - {catMarketVo.catLevel.priceHigh}";
 
-                                cat.LeftCatAdoptionTime = GetHHAndSecond(catAdoptOrderVo.catLevel.buyTimeStart) + " - " + GetHHAndSecond(catAdoptOrderVo.catLevel.buyTimeEnd);
+                                cat.LeftCatAdoptionTime = GetHHAndSecond(catMarketVo.catLevel.buyTimeStart) + " - " + GetHHAndSecond(catMarketVo.catLevel.buyTimeEnd);
 
                                 // Stored in hundredths, so 1250 shows as "12.5".
-                                cat.LeftCatRequiredIntegral = ((double)catAdoptOrderVo.catLevel.subscribeSmallMoney / 100).ToString();
+                                cat.LeftCatRequiredIntegral = ((double)catMarketVo.catLevel.subscribeSmallMoney / 100).ToString();
 
-                                cat.LeftCatContractRevenue = $"{catAdoptOrderVo.catLevel.yieldDay}天/{catAdoptOrderVo.catLevel.yieldRate}" + "%";
+                                cat.LeftCatContractRevenue = $"{catMarketVo.catLevel.yieldDay}天/{catMarketVo.catLevel.yieldRate}" + "%";
 
-                                cat.LeftCatWIA = $"{(double)catAdoptOrderVo.catLevel.wiaCoin / 100}枚";
+                                cat.LeftCatWIA = $"{(double)catMarketVo.catLevel.wiaCoin / 100}枚";
                                 // Status 0, 1 and 2 each select a button image; any other value
                                 // leaves it unset.
-                                switch (catAdoptOrderVo.status)
+                                switch (catMarketVo.status)
                                 {
                                     case 0:
                                         cat.LeftConButtonImage = "btn_fanzhizhong.png";
@@ -237,20 +237,20 @@ namespace Cat.UI.models.manager
                                 // advances by two.
                                 if (++i < n)
                                 {
-                                    catAdoptOrderVo = list[i];
-                                    cat.RightCatImage = "cats_" + catAdoptOrderVo.catLevel.catGrade + ".png";
-                                    cat.RightCatNickName = catAdoptOrderVo.catLevel.sortName;
-                                    cat.RightCatLevel = catAdoptOrderVo.catLevel.gradeName;
-                                    cat.RightCatPrice = $"{catAdoptOrderVo.catLevel.priceLow} - {catAdoptOrderVo.catLevel.priceHigh}";
+                                    catMarketVo = list[i];
+                                    cat.RightCatImage = "cats_" + catMarketVo.catLevel.catGrade + ".png";
+                                    cat.RightCatNickName = catMarketVo.catLevel.sortName;
+                                    cat.RightCatLevel = catMarketVo.catLevel.gradeName;
+                                    cat.RightCatPrice = $"{catMarketVo.catLevel.priceLow} - {catMarketVo.catLevel.priceHigh}";
 
-                                    cat.RightCatAdoptionTime = GetHHAndSecond(catAdoptOrderVo.catLevel.buyTimeStart) + " - " + GetHHAndSecond(catAdoptOrderVo.catLevel.buyTimeEnd);
+                                    cat.RightCatAdoptionTime = GetHHAndSecond(catMarketVo.catLevel.buyTimeStart) + " - " + GetHHAndSecond(catMarketVo.catLevel.buyTimeEnd);
 
-                                    cat.RightCatRequiredIntegral = ((double)catAdoptOrderVo.catLevel.subscribeSmallMoney / 100).ToString();
+                                    cat.RightCatRequiredIntegral = ((double)catMarketVo.catLevel.subscribeSmallMoney / 100).ToString();
 
-                                    cat.RightCatContractRevenue = $"{catAdoptOrderVo.catLevel.yieldDay}天/{catAdoptOrderVo.catLevel.yieldRate}" + "%";
+                                    cat.RightCatContractRevenue = $"{catMarketVo.catLevel.yieldDay}天/{catMarketVo.catLevel.yieldRate}" + "%";
 
-                                    cat.RightCatWIA = $"{(double)catAdoptOrderVo.catLevel.wiaCoin / 100}枚";
-                                    switch (catAdoptOrderVo.status)
+                                    cat.RightCatWIA = $"{(double)catMarketVo.catLevel.wiaCoin / 100}枚";
+                                    switch (catMarketVo.status)
                                     {
                                         case 0:
                                             cat.RightConButtonImage = "btn_fanzhizhong.png";
