@@ -106,13 +106,13 @@ namespace Cat.UI.Pages.me
                 item.DateTime = StampToDateTime((myCashOutInfo.cashOutTime) + "").ToString("yyyy-MM-dd");
                 item.Amount = myCashOutInfo.cashOutPrice / 100 + "元";
                 // Type 2 is shown as Alipay; any other value is shown as bank card.
-                item.PayMethod = myCashOutInfo.cashOutType == 2 ? "支付宝" : "银行卡";
-                if (myCashOutInfo.cashOutStatus == 0)
+                item.PayMethod = myCashOutInfo.cashOutType == MyCashOutInfo.CASH_OUT_TYPE_ALIPAY ? "支付宝" : "银行卡";
+                if (myCashOutInfo.cashOutStatus == MyCashOutInfo.CASH_OUT_STATUS_NO_CHECK)
                 {
                     item.StatusString = "待审核";
                     item.StatusColor = "#333333";
                 }
-                else if (myCashOutInfo.cashOutStatus == 1)
+                else if (myCashOutInfo.cashOutStatus == MyCashOutInfo.CASH_OUT_STATUS_SUCCESS)
                 {
                     item.StatusString = "已通过";
                     item.StatusColor = "Green";

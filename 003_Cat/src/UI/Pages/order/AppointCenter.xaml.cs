@@ -85,19 +85,19 @@ namespace Cat.UI.Pages.order
                                 // timeAdopt refers to the same object as adopt. A status other
                                 // than 0, 1 or 2 still adds the entry, but with no status text,
                                 // colour or time.
-                                if (subscribeOrderVo.status == 0)
+                                if (subscribeOrderVo.status == SubscribeOrderVo.STATUS_SUCCESS)
                                 {
                                     timeAdopt = adopt;
                                     timeAdopt.StatusText = "预约成功";
                                     timeAdopt.StatusColor = "#03c528";
                                     timeAdopt.Time = "预约时间:"+StampToDateTime(subscribeOrderVo.subscribeTime+"").ToString("yyyy-MM-dd HH:mm");
-                                } else if (subscribeOrderVo.status == 1)
+                                } else if (subscribeOrderVo.status == SubscribeOrderVo.STATUS_ERROR)
                                 {
                                     timeAdopt = adopt;
                                     timeAdopt.StatusText = "预约失败";
                                     timeAdopt.StatusColor = "#999999";
                                     timeAdopt.Time = "预约时间:"+StampToDateTime(subscribeOrderVo.subscribeTime+"").ToString("yyyy-MM-dd HH:mm");
-                                }else if (subscribeOrderVo.status == 2)
+                                }else if (subscribeOrderVo.status == SubscribeOrderVo.STATUS_ING)
                                 {
                                     timeAdopt = adopt;
                                     timeAdopt.StatusText = "预约中";

@@ -81,7 +81,7 @@ namespace Cat.UI.Pages.order
                   }
                 var getDetailsByOrderIdArgs = new GetDetailsByOrderId();
 
-                  getDetailsByOrderIdArgs.type = 2;
+                  getDetailsByOrderIdArgs.type = GetDetailsByOrderId.VENDOR;
                   getDetailsByOrderIdArgs.orderdId = Model.AdoptId;
                   getDetailsByOrderIdArgs.requestId = CatNet.NewNextRequestId;
                   OrderManager.CurrentManager.GetDetailsByOrderId(getDetailsByOrderIdArgs, (getDetailsByOrderIdResult, exception) =>

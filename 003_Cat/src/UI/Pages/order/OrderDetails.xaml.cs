@@ -191,7 +191,7 @@ namespace Cat.UI.Pages.order
                         // file.
                         for (int i = 0; getDetailsByOrderIdResult.membersCashOutInfos != null && i < getDetailsByOrderIdResult.membersCashOutInfos.Count; i++)
                         {
-                            if (getDetailsByOrderIdResult.membersCashOutInfos[i].type == 1)
+                            if (getDetailsByOrderIdResult.membersCashOutInfos[i].type == MembersCashOutInfoVo.TYPE_BANK_CARD)
                             {
                                 Model.BankName = getDetailsByOrderIdResult.membersCashOutInfos[i].bankName;
                                 Model.BankCardNumber = getDetailsByOrderIdResult.membersCashOutInfos[i].account;

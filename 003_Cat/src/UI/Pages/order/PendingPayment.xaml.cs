@@ -245,7 +245,7 @@ namespace Cat.UI.Pages.order
                             for (int i = 0; getDetailsByOrderIdResult.membersCashOutInfos != null && i < getDetailsByOrderIdResult.membersCashOutInfos.Count; i++)
                             {
                                 //--1为银行卡
-                                if (getDetailsByOrderIdResult.membersCashOutInfos[i].type==1)
+                                if (getDetailsByOrderIdResult.membersCashOutInfos[i].type==MembersCashOutInfoVo.TYPE_BANK_CARD)
                                 {
                                     Model.BankName = getDetailsByOrderIdResult.membersCashOutInfos[i].bankName;
                                     Model.BankCardNumber = getDetailsByOrderIdResult.membersCashOutInfos[i].account;
