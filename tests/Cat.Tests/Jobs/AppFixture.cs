@@ -63,8 +63,8 @@ namespace Cat.Tests.Jobs
     }
 
     /// <summary>
-    /// The jobs, driven from the program's start through their pages. One partial part per issue;
-    /// names start with a letter for their part and run in name order.
+    /// The jobs, driven from the program's start through their pages. One partial part per area of
+    /// the app; names start with a letter for their part and run in name order.
     /// </summary>
     [Collection("App")]
     [TestCaseOrderer("Cat.Tests.Jobs.ByNameOrderer", "Cat.Tests")]

@@ -105,8 +105,8 @@ namespace Cat.UI.Pages.me
                         Model.WiaReferenceMoney = memberCatProfitResult.referenceValue / 100d;
                         Model.TeamNum = memberCatProfitResult.teamSize;
                         Model.TeamExpectedProfitMoney = memberCatProfitResult.extensionProfit / 100d;
-                        // progressRatio is in ten-thousandths, so 2550 becomes 0.255. Line 102
-                        // then shows it as "25.5%".
+                        // progressRatio is in ten-thousandths, so 2550 becomes 0.255. The
+                        // ListingProgressName line below then shows it as "25.5%".
                         Model.MarketProgress = memberCatProfitResult.progressRatio / 10000d;
                         // Only status 1 counts as verified. Any other value raises the real-name
                         // flag.
@@ -115,7 +115,7 @@ namespace Cat.UI.Pages.me
                         // The activation prompt is shown only while the account is not activated.
                         Model.AactivationStatusIsVisible = memberCatProfitResult.isActivation ? false : true;
                         Model.NotActivationContent = memberCatProfitResult.promptContent;
-                        Model.ListingProgressName = (Model.MarketProgress * 100).ToString() + "%".ToString();
+                        Model.ListingProgressName = (Model.MarketProgress * 100).ToString() + "%";
                         Member.Current.RealnameStatus = memberCatProfitResult.realNameStatus;
                         // Stops the pull-to-refresh indicator started by OnReload.
                         Model.IsRefreshing = false;

@@ -108,7 +108,7 @@ namespace Cat.UI.Pages.order
                         Model.CatName = getDetailsByOrderIdResult.myCat.sortName;
                         // Amounts arrive in hundredths: money 1000 and wiaNum 250 give
                         // "10=2.50BYC". Only the second figure is fixed to two decimals.
-                        Model.Price = Convert.ToDouble(Convert.ToDouble(getDetailsByOrderIdResult.myCat.money) / 100) + "=" + Convert.ToDouble(Convert.ToDouble(getDetailsByOrderIdResult.myCat.wiaNum) / 100).ToString("0.00") + "BYC";
+                        Model.Price = Convert.ToDouble(getDetailsByOrderIdResult.myCat.money) / 100 + "=" + (Convert.ToDouble(getDetailsByOrderIdResult.myCat.wiaNum) / 100).ToString("0.00") + "BYC";
                         Model.ProspectiveRate = getDetailsByOrderIdResult.myCat.yieldDay + "天/" + getDetailsByOrderIdResult.myCat.yieldRate + "%";
                         Model.WiaNums = (getDetailsByOrderIdResult.myCat.wiaCoin / 100) + "枚";
                         Model.AddTime = StampToDateTime(getDetailsByOrderIdResult.myCat.addTime + "").ToString("yyyy-MM-dd HH:mm");

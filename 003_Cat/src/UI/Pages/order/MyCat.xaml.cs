@@ -80,7 +80,7 @@ namespace Cat.UI.Pages.order
                                 OrderCode = myCat.adoptCode,
                                 CatName = myCat.sortName,
                                 Price = (myCat.money / 100).ToString() + "元 = " +
-                                        Convert.ToDouble(Convert.ToDouble(myCat.wiaNum) / 100).ToString("0.00") +
+                                        (Convert.ToDouble(myCat.wiaNum) / 100).ToString("0.00") +
                                         "BYC",
                                 ProspectiveRate = myCat.yieldDay.ToString() + "天/" + (myCat.yieldRate).ToString() + "%",
                                 ProspectiveMoney = myCat.yieldDay.ToString() + "天/" +
