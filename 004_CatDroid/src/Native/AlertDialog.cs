@@ -43,8 +43,8 @@ namespace Cat.Droid.Native
         [System.Obsolete]
         public static void Alert(string title, string msg, string closeBtText, Action closeCallBack)
         {
-            // Reuse a pooled dialog of the current activity if one is free. A new one cannot be cancelled, so the button
-            // is the only way to close it and return it to the pool.
+            // Reuse a pooled dialog of the current activity if one is free. A new one cannot be
+            // cancelled, so the button is the only way to close it and return it to the pool.
             AlertDialog dialog;
             while (FreeAlertDialogList.TryDequeue(out dialog) && !Equals(dialog._ownerContext, Forms.Context))
             {
@@ -116,8 +116,8 @@ namespace Cat.Droid.Native
         }
 
         /// <summary>
-        /// Dismiss releases the window and keeps the views for reuse. The dialog is queued before the callback
-        /// runs, so an Alert made inside the callback can take this same dialog.
+        /// Dismiss releases the window and keeps the views for reuse. The dialog is queued before the
+        /// callback runs, so an Alert made inside the callback can take this same dialog.
         /// </summary>
         public void OnConfirm(View v)
         {

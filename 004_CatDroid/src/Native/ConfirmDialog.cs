@@ -156,8 +156,8 @@ namespace Cat.Droid.Native
         }
 
         /// <summary>
-        /// Dismiss releases the window and keeps the views alive. The dialog is queued before the callback,
-        /// so a Confirm made from the callback can reuse this same instance.
+        /// Dismiss releases the window and keeps the views alive. The dialog is queued before the
+        /// callback, so a Confirm made from the callback can reuse this same instance.
         /// </summary>
         public void OnSelect(bool select)
         {

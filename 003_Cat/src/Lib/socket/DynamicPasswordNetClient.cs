@@ -366,12 +366,12 @@ namespace Cat.Lib.socket
                                 if (haveData)
                                 {
                                     var needSendStrCopy = data;
-                                    var strPassword = _dynamicPasswordForSend.Password;
+                                    var password = _dynamicPasswordForSend.Password;
                                     CatSystem.NetTaskQueue.ExecuteTaskLater(() =>
                                     {
                                         var dynamicPasswordPackageProtocol = new DynamicPasswordPackageProtocol
                                         {
-                                            Password = strPassword
+                                            Password = password
                                         };
                                         dynamicPasswordPackageProtocol.SetDataString(needSendStrCopy);
                                         RsaPacketClient.PacketClient.Send(dynamicPasswordPackageProtocol.ExportBinary());
@@ -385,12 +385,12 @@ namespace Cat.Lib.socket
                                 {
                                     var needSendBtCopy = new byte[bts.Length];
                                     Array.Copy(bts, 0, needSendBtCopy, 0, bts.Length);
-                                    var btsPassword = _dynamicPasswordForSend.Password;
+                                    var password = _dynamicPasswordForSend.Password;
                                     CatSystem.NetTaskQueue.ExecuteTaskLater(() =>
                                     {
                                         var dynamicPasswordPackageProtocol = new DynamicPasswordPackageProtocol
                                         {
-                                            Password = btsPassword
+                                            Password = password
                                         };
                                         dynamicPasswordPackageProtocol.SetDataBytes(needSendBtCopy);
                                         RsaPacketClient.PacketClient.Send(dynamicPasswordPackageProtocol

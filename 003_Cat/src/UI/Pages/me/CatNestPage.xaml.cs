@@ -117,8 +117,6 @@ namespace Cat.UI.Pages.me
                         Model.NotActivationContent = memberCatProfitResult.promptContent;
                         Model.ListingProgressName = (Model.MarketProgress * 100).ToString() + "%";
                         Member.Current.RealnameStatus = memberCatProfitResult.realNameStatus;
-                        // Stops the pull-to-refresh indicator started by OnReload.
-                        Model.IsRefreshing = false;
                         return;
                     }
 

@@ -363,7 +363,7 @@ namespace Cat.UI.Pages.order
                     // failure and timeout path restores the button text and re-enables the button.
                     OrderManager.CurrentManager.InsertImgUrl(insertImgUrl, (insertImgUrlResult, exception) =>
                     {
-                        if (exception != null || insertImgUrlResult == null)
+                        if (exception != null)
                         {
                             Model.BtnSubmissionText = "提交";
                             Model.SubmissionButIsEnabled = true;
@@ -395,7 +395,7 @@ namespace Cat.UI.Pages.order
                                     Debug.Log(uploadPayImg.ToString());
                                     OrderManager.CurrentManager.UploadPayImg(uploadPayImg, (uploadPayImgResult, exception1) =>
                                     {
-                                        if (exception1 != null || uploadPayImgResult == null)
+                                        if (exception1 != null)
                                         {
                                             Model.BtnSubmissionText = "提交";
                                             Model.SubmissionButIsEnabled = true;
