@@ -158,12 +158,12 @@ namespace Cat.Lib
 
         private static string CreatePhotoKey()
         {
-            var randomBytes = new byte[4];
+            var randomBytes = new byte[16];
             using (var generator = RandomNumberGenerator.Create())
             {
                 generator.GetBytes(randomBytes);
             }
-            return (1000 + BitConverter.ToUInt32(randomBytes, 0) % 1999000).ToString();
+            return BitConverter.ToString(randomBytes).Replace("-", "");
         }
 
         /// <summary>

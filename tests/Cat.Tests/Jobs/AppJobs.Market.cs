@@ -206,7 +206,9 @@ namespace Cat.Tests.Jobs
             lock (Server.State)
             {
                 Assert.Equal((3, "已转账"), (order.Status, order.MemberRemark));
-                Assert.NotNull(Server.State.Images.Single(i => i.Id == order.ImgId).Data);
+                var image = Server.State.Images.Single(i => i.Id == order.ImgId);
+                Assert.NotNull(image.Data);
+                Assert.Matches("^[0-9A-F]{32}$", image.Skey);
             }
         }
 

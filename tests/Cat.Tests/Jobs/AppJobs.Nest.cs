@@ -195,7 +195,9 @@ namespace Cat.Tests.Jobs
             {
                 var order = Server.State.Recharges.Last();
                 Assert.Equal(10000, order.Money);
-                Assert.NotNull(Server.State.Images.Single(i => i.Id == order.ImgId).Data);
+                var image = Server.State.Images.Single(i => i.Id == order.ImgId);
+                Assert.NotNull(image.Data);
+                Assert.Matches("^[0-9A-F]{32}$", image.Skey);
             }
         }
 

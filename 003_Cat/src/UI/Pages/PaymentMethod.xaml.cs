@@ -87,15 +87,14 @@ namespace Cat.UI.Pages
                                     // The plain picked image is written to this path so
                                     // AliPayImage can show it from a file.
                                     File.WriteAllBytes(img, bytes); //保存到本地
-                                    var randomBytes = new byte[4];
+                                    var randomBytes = new byte[16];
                                     using (var rng = RandomNumberGenerator.Create())
                                     {
                                         rng.GetBytes(randomBytes);
                                     }
-                                    // Key range is 1000 to 1999999: the remainder is 0 to 1998999,
-                                    // plus 1000. For example, a random value of 2000000 gives
-                                    // 2000000 % 1999000 = 1000, so the key is "2000".
-                                    Model.Password = (1000 + (int)(BitConverter.ToUInt32(randomBytes, 0) % 1999000u)).ToString();
+                                    // Sixteen random bytes as 32 hex digits, so the key can't be
+                                    // found by trying them all.
+                                    Model.Password = BitConverter.ToString(randomBytes).Replace("-", "");
                                     // ImageData holds the encrypted, Base64 form of the scaled
                                     // image and Password holds its key. The two are always set
                                     // together, and the key is later sent as skey so the stored

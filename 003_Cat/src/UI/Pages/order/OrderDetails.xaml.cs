@@ -124,15 +124,13 @@ namespace Cat.UI.Pages.order
 
         private static string NextPassword()
         {
-            var buffer = new byte[4];
+            var buffer = new byte[16];
             using (var rng = RandomNumberGenerator.Create())
             {
                 rng.GetBytes(buffer);
             }
-            // Maps four random bytes onto the range 1000..1999999. The uint is reduced modulo
-            // 1999000 and then shifted up by 1000. For example, 5000000 % 1999000 = 1002000, which
-            // gives "1003000". The key is therefore a decimal string of four to seven digits.
-            return (1000 + BitConverter.ToUInt32(buffer, 0) % (2000000 - 1000)).ToString();
+            // Sixteen random bytes as 32 hex digits, so the key can't be found by trying them all.
+            return BitConverter.ToString(buffer).Replace("-", "");
         }
 
         protected override void OnAppearing()

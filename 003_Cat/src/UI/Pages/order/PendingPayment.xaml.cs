@@ -123,7 +123,7 @@ namespace Cat.UI.Pages.order
                                         //设置回缓存中
                                         File.WriteAllBytes(img, bytes);
                                         //设置随机密钥
-                                        Model.Password = NextSecureInt(1000, 2000000).ToString();
+                                        Model.Password = NextSecureKey();
                                         //密钥加密图片base64数据
                                         Model.ImageData = PasswordDevice.EncryptBytesToBase64Str(bytes, Model.Password);
                                         // The preview update is marshalled to the UI thread,
@@ -506,18 +506,15 @@ namespace Cat.UI.Pages.order
         }
 
         //生成安全随机数，用作图片密钥
-        private static int NextSecureInt(int minValue, int maxValue)
+        private static string NextSecureKey()
         {
-            byte[] buffer = new byte[4];
+            byte[] buffer = new byte[16];
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
             {
                 rng.GetBytes(buffer);
             }
-            // Returns a value in [minValue, maxValue). With 1000 and 2000000 the span is 1999000,
-            // so a random 32-bit value of 5000000 gives 1000 + 5000000 % 1999000 = 1003000.
-            // maxValue must be greater than minValue, because equal bounds make the modulus zero
-            // and throw.
-            return minValue + (int)(BitConverter.ToUInt32(buffer, 0) % (uint)(maxValue - minValue));
+            // Sixteen random bytes as 32 hex digits, so the key can't be found by trying them all.
+            return BitConverter.ToString(buffer).Replace("-", "");
         }
     }
 }

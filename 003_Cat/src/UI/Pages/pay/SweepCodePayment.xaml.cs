@@ -56,7 +56,7 @@ namespace Cat.UI.Pages.pay
                                 File.WriteAllBytes(img, bytes);
                                  // A new key is drawn for every picked image. The same value is
                                  // later sent as skey when requesting the upload slot.
-                                 Model.Password = NextSecureNumber(1000, 2000000).ToString();
+                                 Model.Password = NextSecureKey();
                                 Model.ImageData = PasswordDevice.EncryptBytesToBase64Str(bytes,
                                     Model.Password);
                                 CatSystem.DoUi(() =>
@@ -78,18 +78,15 @@ namespace Cat.UI.Pages.pay
             AddPaymentScreenshot.GestureRecognizers.Add(tapGestureRecognizer);
 		}
 
-        private static int NextSecureNumber(int minValue, int maxValue)
+        private static string NextSecureKey()
         {
-            byte[] buffer = new byte[4];
+            byte[] buffer = new byte[16];
             using (RandomNumberGenerator generator = RandomNumberGenerator.Create())
             {
                 generator.GetBytes(buffer);
             }
-            uint value = BitConverter.ToUInt32(buffer, 0);
-            // Result lies in [minValue, maxValue): with 1000 and 2000000 the modulus is 1999000,
-            // giving 1000 to 1999999. maxValue must be greater than minValue, since equal bounds
-            // make the modulus zero.
-            return (int)(minValue + value % (uint)(maxValue - minValue));
+            // Sixteen random bytes as 32 hex digits, so the key can't be found by trying them all.
+            return BitConverter.ToString(buffer).Replace("-", "");
         }
 
         protected  override void OnAppearing()
